@@ -1,0 +1,18 @@
+using Android.App;
+using Android.Util;
+using Firebase.Iid;
+
+namespace PelmeTia
+{
+    [IntentFilter(new[] { "com.google.firebase.INSTANCE_ID_EVENT" })]
+    [Service]
+    public class MyFirebaseIIDService : FirebaseInstanceIdService
+    {
+        const string TAG = "MyFirebaseIIDService";
+        public override void OnTokenRefresh()
+        {
+            var refreshedToken = FirebaseInstanceId.Instance.Token;
+            Log.Debug(TAG, "Refreshed token: " + refreshedToken);
+        }
+    }
+}
