@@ -7,7 +7,6 @@ using Android.Widget;
 using System;
 using AmulyaKhare.TextDrawableLib;
 using static Android.Views.View;
-using static PelmeTia.CardResponses;
 using DE.Hdodenhof.CircleImageView;
 using Com.Bumptech.Glide;
 using Newtonsoft.Json;

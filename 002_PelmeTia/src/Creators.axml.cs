@@ -81,7 +81,7 @@ namespace PelmeTia
                             }
                             else
                             {
-                                ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedUsers.message).SetDuration(DurationLength.Medium).Build().Show();
+                                ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedUsers.message).SetDuration(DurationLength.Long).Build().Show();
                             }
                         });
                     }

@@ -9,7 +9,6 @@ using Android.Widget;
 using SwipeRefreshLayout = Android.Support.V4.Widget.SwipeRefreshLayout;
 using Com.Bumptech.Glide;
 using Com.Bumptech.Glide.Request;
-using Com.Bumptech.Glide.Request.Transition;
 using Com.Github.Ybq.SpinKit;
 using System;
 using Debug = System.Diagnostics.Debug;
@@ -95,7 +94,7 @@ namespace PelmeTia
                             }
                             else
                             {
-                                ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedArticles.message).SetDuration(DurationLength.Medium).Build().Show();
+                                ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedArticles.message).SetDuration(DurationLength.Long).Build().Show();
                             }
                         });
                     }

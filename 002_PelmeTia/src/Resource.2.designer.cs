@@ -5,6 +5,69 @@ namespace PelmeTia {
 	
 	public partial class Resource {
 		
+		public class Array {
+			
+			// aapt resource value: 0x7f020000
+			public const int notification_interval_entries = 2130837504;
+			
+			// aapt resource value: 0x7f020001
+			public const int notification_interval_values = 2130837505;
+			
+			static Array() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Array() {
+			}
+		}
+		
+		public class Color {
+			
+			// aapt resource value: 0x7f050000
+			public const int accent_dark = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int collegeColorPrimary = 2131034113;
+			
+			// aapt resource value: 0x7f050002
+			public const int colorPrimary = 2131034114;
+			
+			// aapt resource value: 0x7f050003
+			public const int grey_300 = 2131034115;
+			
+			// aapt resource value: 0x7f050004
+			public const int materialgrey_300 = 2131034116;
+			
+			// aapt resource value: 0x7f050005
+			public const int side_nav_bar = 2131034117;
+			
+			// aapt resource value: 0x7f050006
+			public const int websiteColor = 2131034118;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
+		public class Drawable {
+			
+			// aapt resource value: 0x7f070000
+			public const int icon = 2131165184;
+			
+			// aapt resource value: 0x7f070001
+			public const int ic_launcher = 2131165185;
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
 		public class Layout {
 			
 			// aapt resource value: 0x7f0b0000
@@ -94,8 +157,17 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f0b001c
 			public const int activity_main = 2131558428;
 			
+			// aapt resource value: 0x7f0d0094
+			public const int activity_video_player = 2131558548;
+			
+			// aapt resource value: 0x7f0d0095
+			public const int ad_messenger_update = 2131558549;
+			
 			// aapt resource value: 0x7f0b001d
 			public const int apkupdate = 2131558429;
+			
+			// aapt resource value: 0x7f0d0096
+			public const int author_popular_view = 2131558550;
 			
 			// aapt resource value: 0x7f0b001e
 			public const int author_profile = 2131558430;
@@ -115,6 +187,9 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f0b0023
 			public const int bb_bottom_bar_item_shifting = 2131558435;
 			
+			// aapt resource value: 0x7f0d0097
+			public const int BottomSheetArticle = 2131558551;
+			
 			// aapt resource value: 0x7f0b0024
 			public const int browser_actions_context_menu_page = 2131558436;
 			
@@ -124,8 +199,14 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f0b0026
 			public const int carousel_item = 2131558438;
 			
+			// aapt resource value: 0x7f0d0098
+			public const int CategoryWiseArticles = 2131558552;
+			
 			// aapt resource value: 0x7f0b0027
 			public const int category_articles = 2131558439;
+			
+			// aapt resource value: 0x7f0d0099
+			public const int ContentListSwipe = 2131558553;
 			
 			// aapt resource value: 0x7f0b0028
 			public const int design_bottom_navigation_item = 2131558440;
@@ -178,11 +259,23 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f0b0038
 			public const int feedback_dialog = 2131558456;
 			
+			// aapt resource value: 0x7f0d009a
+			public const int footer_item = 2131558554;
+			
+			// aapt resource value: 0x7f0d009b
+			public const int footer_view_progress = 2131558555;
+			
+			// aapt resource value: 0x7f0d009c
+			public const int fragment_recent = 2131558556;
+			
 			// aapt resource value: 0x7f0b0039
 			public const int general_webview = 2131558457;
 			
 			// aapt resource value: 0x7f0b003a
 			public const int history_layout = 2131558458;
+			
+			// aapt resource value: 0x7f0d009d
+			public const int HorizontalCreatorList = 2131558557;
 			
 			// aapt resource value: 0x7f0b003b
 			public const int imageview_item = 2131558459;
@@ -192,6 +285,36 @@ namespace PelmeTia {
 			
 			// aapt resource value: 0x7f0b003d
 			public const int input_method_extract_view = 2131558461;
+			
+			// aapt resource value: 0x7f0d009e
+			public const int item_category = 2131558558;
+			
+			// aapt resource value: 0x7f0d009f
+			public const int item_category_home = 2131558559;
+			
+			// aapt resource value: 0x7f0d00a0
+			public const int item_creator_card = 2131558560;
+			
+			// aapt resource value: 0x7f0d00a1
+			public const int item_end = 2131558561;
+			
+			// aapt resource value: 0x7f0d00a2
+			public const int item_posts = 2131558562;
+			
+			// aapt resource value: 0x7f0d00a3
+			public const int item_posts_with_author = 2131558563;
+			
+			// aapt resource value: 0x7f0d00a4
+			public const int item_slider = 2131558564;
+			
+			// aapt resource value: 0x7f0d00a5
+			public const int Last_HListViewDesign = 2131558565;
+			
+			// aapt resource value: 0x7f0d00a6
+			public const int LayoutProgress = 2131558566;
+			
+			// aapt resource value: 0x7f0d00a7
+			public const int Loading_Horizontal_List = 2131558567;
 			
 			// aapt resource value: 0x7f0b003e
 			public const int mal_material_about_action_item = 2131558462;
@@ -340,6 +463,9 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f0b006e
 			public const int recyclerview_toolbar = 2131558510;
 			
+			// aapt resource value: 0x7f0d00a8
+			public const int RecyclerWithProgress = 2131558568;
+			
 			// aapt resource value: 0x7f0b006f
 			public const int row_app = 2131558511;
 			
@@ -351,6 +477,9 @@ namespace PelmeTia {
 			
 			// aapt resource value: 0x7f0b0072
 			public const int row_favorite_history = 2131558514;
+			
+			// aapt resource value: 0x7f0d00a9
+			public const int row_history = 2131558569;
 			
 			// aapt resource value: 0x7f0b0073
 			public const int row_notification = 2131558515;
@@ -382,8 +511,14 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f0b007c
 			public const int row_viewpager_enhanced = 2131558524;
 			
+			// aapt resource value: 0x7f0d00aa
+			public const int SearchArticle = 2131558570;
+			
 			// aapt resource value: 0x7f0b007d
 			public const int search_result_list_layout = 2131558525;
+			
+			// aapt resource value: 0x7f0d00ab
+			public const int search_video = 2131558571;
 			
 			// aapt resource value: 0x7f0b007e
 			public const int search_view = 2131558526;
@@ -399,6 +534,9 @@ namespace PelmeTia {
 			
 			// aapt resource value: 0x7f0b0082
 			public const int settings = 2131558530;
+			
+			// aapt resource value: 0x7f0d00ac
+			public const int shareapp = 2131558572;
 			
 			// aapt resource value: 0x7f0b0083
 			public const int share_app_layout = 2131558531;
@@ -445,6 +583,9 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f0b0091
 			public const int t_layout = 2131558545;
 			
+			// aapt resource value: 0x7f0d00ad
+			public const int videobottomsheet = 2131558573;
+			
 			// aapt resource value: 0x7f0b0092
 			public const int video_bottomsheet = 2131558546;
 			
@@ -463,6 +604,9 @@ namespace PelmeTia {
 			
 			// aapt resource value: 0x7f0e0000
 			public const int article_view = 2131623936;
+			
+			// aapt resource value: 0x7f0e000a
+			public const int bookmark_single_options_video = 2131623946;
 			
 			// aapt resource value: 0x7f0e0001
 			public const int drawer_menu = 2131623937;
@@ -484,6 +628,9 @@ namespace PelmeTia {
 			
 			// aapt resource value: 0x7f0e0007
 			public const int main_action_new = 2131623943;
+			
+			// aapt resource value: 0x7f0e000b
+			public const int news_single_options = 2131623947;
 			
 			// aapt resource value: 0x7f0e0008
 			public const int notifications_action = 2131623944;
@@ -640,6 +787,9 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f120029
 			public const int ads_test_device_id = 2131755049;
 			
+			// aapt resource value: 0x7f10007b
+			public const int api_base_url = 2131755131;
+			
 			// aapt resource value: 0x7f12002b
 			public const int appbar_scrolling_view_behavior = 2131755051;
 			
@@ -721,8 +871,14 @@ namespace PelmeTia {
 			// aapt resource value: 0x7f120045
 			public const int common_signin_button_text_long = 2131755077;
 			
+			// aapt resource value: 0x7f10007c
+			public const int company_initial = 2131755132;
+			
 			// aapt resource value: 0x7f120034
 			public const int com_crashlytics_android_build_id = 2131755060;
+			
+			// aapt resource value: 0x7f10007d
+			public const int defaulttext = 2131755133;
 			
 			// aapt resource value: 0x7f120046
 			public const int default_web_client_id = 2131755078;
@@ -888,6 +1044,22 @@ namespace PelmeTia {
 			}
 			
 			private String() {
+			}
+		}
+		
+		public class Xml {
+			
+			// aapt resource value: 0x7f130000
+			public const int remote_config_defaults = 2131951616;
+			
+			// aapt resource value: 0x7f130001
+			public const int settings = 2131951617;
+			
+			static Xml() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml() {
 			}
 		}
 	}

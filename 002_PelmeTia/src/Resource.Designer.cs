@@ -13,6 +13,8 @@ public partial class Resource {
     
     public class Id {
         
+        public const int about_update = 2131362321;
+        
         public const int action0 = 2131361813;
         
         public const int actions = 2131361834;
@@ -65,6 +67,8 @@ public partial class Resource {
         
         public const int adjust_width = 2131361838;
         
+        public const int afterpostimagee = 2131362322;
+        
         public const int alertTitle = 2131361839;
         
         public const int all = 2131361840;
@@ -87,13 +91,27 @@ public partial class Resource {
         
         public const int articleView_webView = 2131361848;
         
+        public const int article_desc = 2131362323;
+        
+        public const int article_description = 2131362324;
+        
+        public const int article_desc_content = 2131362325;
+        
+        public const int article_thumbnail = 2131362326;
+        
+        public const int article_title = 2131362327;
+        
         public const int article_view_action_bookmark = 2131361849;
         
         public const int article_view_action_comment = 2131361850;
         
         public const int article_view_action_unbookmark = 2131361851;
         
+        public const int article_view_author = 2131362328;
+        
         public const int article_view_category = 2131361852;
+        
+        public const int article_view_content = 2131362329;
         
         public const int article_view_date = 2131361853;
         
@@ -104,6 +122,8 @@ public partial class Resource {
         public const int article_view_views = 2131361856;
         
         public const int async = 2131361857;
+        
+        public const int authorImage = 2131362330;
         
         public const int author_appbar = 2131361858;
         
@@ -119,7 +139,11 @@ public partial class Resource {
         
         public const int author_name_creator = 2131361864;
         
+        public const int author_popular_frame = 2131362331;
+        
         public const int author_profile_adview = 2131361865;
+        
+        public const int author_recent_frame = 2131362332;
         
         public const int author_tabs = 2131361866;
         
@@ -187,7 +211,11 @@ public partial class Resource {
         
         public const int buttonPanel = 2131361898;
         
+        public const int cancel = 2131362333;
+        
         public const int cancel_action = 2131361899;
+        
+        public const int card = 2131362334;
         
         public const int cardView_brand = 2131361900;
         
@@ -255,7 +283,19 @@ public partial class Resource {
         
         public const int contentPanel = 2131361930;
         
+        public const int content_clayout = 2131362335;
+        
+        public const int content_progress_bar = 2131362336;
+        
+        public const int content_recycler_view = 2131362337;
+        
+        public const int content_swipe_refresh = 2131362338;
+        
         public const int coordinator = 2131361931;
+        
+        public const int cover = 2131362339;
+        
+        public const int creator = 2131362340;
         
         public const int creator_about = 2131361932;
         
@@ -297,6 +337,12 @@ public partial class Resource {
         
         public const int demote_rfc822_hostnames = 2131361949;
         
+        public const int desc = 2131362341;
+        
+        public const int descLayout = 2131362342;
+        
+        public const int description = 2131362343;
+        
         public const int design_bottom_sheet = 2131361950;
         
         public const int design_menu_item_action_area = 2131361951;
@@ -307,9 +353,13 @@ public partial class Resource {
         
         public const int design_navigation_view = 2131361954;
         
+        public const int detail = 2131362344;
+        
         public const int detail_snippet = 2131361955;
         
         public const int disableHome = 2131361956;
+        
+        public const int divider = 2131362345;
         
         public const int DoubleBounce = 2131361797;
         
@@ -345,6 +395,10 @@ public partial class Resource {
         
         public const int expand_activities_button = 2131361971;
         
+        public const int explore_progress_bar = 2131362346;
+        
+        public const int explore_recycler_view = 2131362347;
+        
         public const int fab_action = 2131361973;
         
         public const int fab_feed = 2131361974;
@@ -359,7 +413,11 @@ public partial class Resource {
         
         public const int feedback_box = 2131361980;
         
+        public const int feedback_dialog_box = 2131362348;
+        
         public const int feedback_dialog_cancel = 2131361981;
+        
+        public const int feedback_dialog_label = 2131362349;
         
         public const int feedback_dialog_submit = 2131361982;
         
@@ -401,6 +459,8 @@ public partial class Resource {
         
         public const int group_others = 2131361997;
         
+        public const int header_title = 2131362350;
+        
         public const int history_adview = 2131361998;
         
         public const int history_appbar = 2131361999;
@@ -436,6 +496,10 @@ public partial class Resource {
         public const int ifRoom = 2131362014;
         
         public const int image = 2131362015;
+        
+        public const int imageview = 2131362351;
+        
+        public const int image_header = 2131362352;
         
         public const int image_qr = 2131362016;
         
@@ -477,6 +541,8 @@ public partial class Resource {
         
         public const int large_icon_uri = 2131362035;
         
+        public const int layout = 2131362353;
+        
         public const int layout_thumb = 2131362036;
         
         public const int left = 2131362037;
@@ -503,7 +569,11 @@ public partial class Resource {
         
         public const int main_drawer_layout = 2131362048;
         
+        public const int main_favourites = 2131362354;
+        
         public const int main_freeware = 2131362049;
+        
+        public const int main_history = 2131362355;
         
         public const int main_nav_view = 2131362050;
         
@@ -512,6 +582,8 @@ public partial class Resource {
         public const int main_request = 2131362052;
         
         public const int main_search = 2131362053;
+        
+        public const int main_source_indicator = 2131362356;
         
         public const int main_toolbar = 2131362054;
         
@@ -545,6 +617,14 @@ public partial class Resource {
         
         public const int match_global_nicknames = 2131362069;
         
+        public const int mCCard = 2131362357;
+        
+        public const int mCName = 2131362358;
+        
+        public const int mCProfileImageview = 2131362359;
+        
+        public const int mDivider = 2131362360;
+        
         public const int media_actions = 2131362070;
         
         public const int message = 2131362071;
@@ -555,9 +635,19 @@ public partial class Resource {
         
         public const int mini = 2131362073;
         
+        public const int mLayout = 2131362361;
+        
+        public const int mlayout = 2131362362;
+        
+        public const int mMore = 2131362363;
+        
         public const int most_viewed_relative = 2131362074;
         
         public const int most_viewed_swipe_refresh_layout = 2131362075;
+        
+        public const int mThumbnail = 2131362364;
+        
+        public const int mTitle = 2131362365;
         
         public const int mtrl_child_content_container = 2131362076;
         
@@ -569,9 +659,21 @@ public partial class Resource {
         
         public const int multiply = 2131362078;
         
+        public const int name = 2131362366;
+        
         public const int name_brand = 2131362079;
         
+        public const int navigation_creators = 2131362367;
+        
+        public const int navigation_explore = 2131362368;
+        
         public const int navigation_header_container = 2131362081;
+        
+        public const int navigation_latest = 2131362369;
+        
+        public const int navigation_popular = 2131362370;
+        
+        public const int navigation_videos = 2131362371;
         
         public const int nav_viewHeader = 2131362080;
         
@@ -653,6 +755,10 @@ public partial class Resource {
         
         public const int online_toolbar_articleview = 2131362120;
         
+        public const int openinbrowser = 2131362372;
+        
+        public const int open_post = 2131362373;
+        
         public const int outline = 2131362121;
         
         public const int parallax = 2131362122;
@@ -665,9 +771,17 @@ public partial class Resource {
         
         public const int plain = 2131362126;
         
+        public const int playIndicator = 2131362374;
+        
         public const int play_button = 2131362127;
         
         public const int post_author_image = 2131362128;
+        
+        public const int post_Card = 2131362375;
+        
+        public const int post_card = 2131362376;
+        
+        public const int post_card_view = 2131362377;
         
         public const int post_date = 2131362129;
         
@@ -682,6 +796,10 @@ public partial class Resource {
         public const int post_title = 2131362134;
         
         public const int preference_cache = 2131362135;
+        
+        public const int progress = 2131362378;
+        
+        public const int progressBar = 2131362379;
         
         public const int progress_article_view = 2131362136;
         
@@ -711,13 +829,21 @@ public partial class Resource {
         
         public const int progress_webview = 2131362149;
         
+        public const int published = 2131362380;
+        
         public const int Pulse = 2131361804;
         
         public const int PulseRing = 2131361805;
         
+        public const int qr_place = 2131362381;
+        
         public const int radio = 2131362150;
         
+        public const int rating_dialog_label = 2131362382;
+        
         public const int rating_dialog_later = 2131362151;
+        
+        public const int rating_dialog_maybe = 2131362383;
         
         public const int rating_dialog_never = 2131362152;
         
@@ -726,6 +852,10 @@ public partial class Resource {
         public const int recent_relative = 2131362154;
         
         public const int recent_swipe_refresh_layout = 2131362155;
+        
+        public const int recyclerView = 2131362384;
+        
+        public const int recyclerview = 2131362385;
         
         public const int recyclerview_most_viewed = 2131362161;
         
@@ -756,6 +886,14 @@ public partial class Resource {
         public const int related_video_layout = 2131362167;
         
         public const int related_video_progress = 2131362168;
+        
+        public const int relativelayout = 2131362386;
+        
+        public const int remove_item = 2131362387;
+        
+        public const int report = 2131362388;
+        
+        public const int result = 2131362389;
         
         public const int retry_btn = 2131362171;
         
@@ -829,6 +967,8 @@ public partial class Resource {
         
         public const int search_adview = 2131362204;
         
+        public const int search_article_frame = 2131362390;
+        
         public const int search_badge = 2131362205;
         
         public const int search_bar = 2131362206;
@@ -849,6 +989,8 @@ public partial class Resource {
         
         public const int search_plate = 2131362214;
         
+        public const int search_result = 2131362391;
+        
         public const int search_result_list = 2131362215;
         
         public const int search_src_text = 2131362216;
@@ -856,6 +998,8 @@ public partial class Resource {
         public const int search_tabs = 2131362217;
         
         public const int search_top_bar = 2131362218;
+        
+        public const int search_video_frame = 2131362392;
         
         public const int search_view = 2131362219;
         
@@ -877,6 +1021,8 @@ public partial class Resource {
         
         public const int settings_toolbar = 2131362228;
         
+        public const int share = 2131362393;
+        
         public const int share_article = 2131362229;
         
         public const int share_link = 2131362230;
@@ -888,6 +1034,8 @@ public partial class Resource {
         public const int showCustom = 2131362232;
         
         public const int showHome = 2131362233;
+        
+        public const int showMore = 2131362394;
         
         public const int showTitle = 2131362234;
         
@@ -906,6 +1054,8 @@ public partial class Resource {
         public const int spacer = 2131362241;
         
         public const int spinner = 2131362242;
+        
+        public const int spin_kit = 2131362395;
         
         public const int splash_container = 2131362243;
         
@@ -937,6 +1087,10 @@ public partial class Resource {
         
         public const int suggestion_text = 2131362257;
         
+        public const int swiperefresh = 2131362396;
+        
+        public const int swipeRefreshLayout = 2131362397;
+        
         public const int switchWidget = 2131362258;
         
         public const int SYM = 2131361809;
@@ -967,11 +1121,21 @@ public partial class Resource {
         
         public const int textStart = 2131362268;
         
+        public const int textView12 = 2131362398;
+        
         public const int text_input_password_toggle = 2131362269;
+        
+        public const int theauthor = 2131362399;
+        
+        public const int thedatee = 2131362400;
+        
+        public const int thename = 2131362401;
         
         public const int thing_proto = 2131362273;
         
         public const int ThreeBounce = 2131361810;
+        
+        public const int thumbnail = 2131362402;
         
         public const int thumb_brand = 2131362274;
         
@@ -981,9 +1145,13 @@ public partial class Resource {
         
         public const int time = 2131362277;
         
+        public const int timeSlapsed = 2131362403;
+        
         public const int title = 2131362278;
         
         public const int titleDividerNoCustom = 2131362279;
+        
+        public const int titleNLayout = 2131362404;
         
         public const int title_snippet = 2131362280;
         
@@ -1001,6 +1169,8 @@ public partial class Resource {
         
         public const int top = 2131362287;
         
+        public const int topic = 2131362405;
+        
         public const int topPanel = 2131362288;
         
         public const int touch_outside = 2131362289;
@@ -1017,6 +1187,10 @@ public partial class Resource {
         
         public const int transparent_view = 2131362295;
         
+        public const int trending_recyclerview = 2131362406;
+        
+        public const int TvLayout = 2131362407;
+        
         public const int uniform = 2131362296;
         
         public const int unlabeled = 2131362297;
@@ -1024,6 +1198,8 @@ public partial class Resource {
         public const int unmark_fav = 2131362298;
         
         public const int up = 2131362299;
+        
+        public const int update = 2131362408;
         
         public const int update_dialog_about_update = 2131362300;
         
@@ -1043,6 +1219,8 @@ public partial class Resource {
         
         public const int useLogo = 2131362308;
         
+        public const int versioname = 2131362409;
+        
         public const int video_detail = 2131362309;
         
         public const int video_more = 2131362310;
@@ -1055,6 +1233,10 @@ public partial class Resource {
         
         public const int view_article = 2131362313;
         
+        public const int view_full = 2131362410;
+        
+        public const int view_full_article = 2131362411;
+        
         public const int view_offset_helper = 2131362314;
         
         public const int view_video = 2131362315;
@@ -1064,6 +1246,8 @@ public partial class Resource {
         public const int WanderingCubes = 2131361811;
         
         public const int Wave = 2131361812;
+        
+        public const int whatsnew = 2131362412;
         
         public const int wide = 2131362318;
         

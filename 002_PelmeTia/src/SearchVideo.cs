@@ -9,7 +9,6 @@ using Android.Content;
 using Android.Gms.Tasks;
 using Android.Util;
 using Android.Support.V7.App;
-using Firebase.Analytics;
 using System;
 using Android.Support.Design.Widget;
 using Android.Support.V4.View;

@@ -1,4 +1,3 @@
-using Drarorio.SmileRatingLib.Utils;
 using Java.Lang;
 using System;
 using Object = Java.Lang.Object;
