@@ -84,7 +84,7 @@ namespace Android.Runtime
             var quietSince = -1L;
             while (watch.ElapsedMilliseconds < timeoutMs)
             {
-                var idle = Volatile.Read(ref busy) == 0 && ThreadPool.PendingWorkItemCount == 0 && Volatile.Read(ref Pending) == 0 && BusyWorkers() <= 0;
+                var idle = Volatile.Read(ref busy) == 0 && ThreadPool.PendingWorkItemCount == 0 && Volatile.Read(ref Pending) == 0 && BusyWorkers() <= OutsideWorkers;
                 if (!idle)
                     quietSince = -1;
                 else if (quietSince < 0)
@@ -95,8 +95,11 @@ namespace Android.Runtime
             }
         }
 
+        /// <summary>Thread-pool threads kept busy outside the app (a test runner's), which Settle does not wait for; the device counts them before the app starts.</summary>
+        public static int OutsideWorkers;
+
         /// <summary>Thread-pool threads running work now (app work items between their start and their network call), besides the caller.</summary>
-        static int BusyWorkers()
+        public static int BusyWorkers()
         {
             ThreadPool.GetMaxThreads(out var max, out _);
             ThreadPool.GetAvailableThreads(out var available, out _);
