@@ -151,13 +151,13 @@ namespace PelmeTia
                             {
                                 if(fetchedArticles.articles.Count < 10)
                                 { 
-                                    adapter.SetShowProgress = false;
                                     nomore = true;
                                 }
                                 if(firebaseRemoteConfig.GetBoolean("hide_critical"))
                                 fetchedArticles.articles.RemoveAll(x => x.critical == true);
 
                                 adapter.addItems(fetchedArticles.articles);
+                                if (nomore) adapter.SetShowProgress = false;
                             }
                             else
                             {

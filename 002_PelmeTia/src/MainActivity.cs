@@ -143,22 +143,19 @@ namespace PelmeTia
         private void OfferRating()
         {
             var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
-            int launches = prefs.GetInt("launch_count", 0) + 1;
-            prefs.Edit().PutInt("launch_count", launches).Apply();
-
-            if (RatingDue(prefs.GetBoolean("rated", false), prefs.GetInt("rate_later", 1), launches))
+            if (RatingDue(prefs.GetBoolean("rated", false), prefs.GetInt("rate_later", 1)))
             {
                 new RatingDialog().Show(SupportFragmentManager, "Rating Dialog");
             }
         }
 
         /// <summary>
-        /// The rating dialog is offered from the third start on until the user rated or chose never;
-        /// each "maybe later" (rate_later, from 1) puts it off by three more starts.
+        /// The rating dialog (asked for by its rate action) comes back at each start once the user
+        /// chose "maybe later" (rate_later, from 1, raised by each), until "never" sets rated.
         /// </summary>
-        public static bool RatingDue(bool rated, int rateLater, int launches)
+        public static bool RatingDue(bool rated, int rateLater)
         {
-            return !rated && launches >= rateLater * 3;
+            return !rated && rateLater > 1;
         }
     }
 }

@@ -11,8 +11,9 @@ namespace PelmeTia
     /// <summary>
     /// A row per MasterObject, with its heading and subheading and what it holds:
     /// a carousel, article cards, categories, creators or videos. A progress row can follow the last one.
+    /// A row with an action that can be performed shows "More", which performs it.
     /// </summary>
-    public class NestedAdapter : RecyclerView.Adapter
+    public class NestedAdapter : RecyclerView.Adapter, View.IOnClickListener
     {
         const int VIEW_TYPE_PROGRESS = 0;
         const int VIEW_TYPE_CAROUSEL = 1;
@@ -121,6 +122,7 @@ namespace PelmeTia
             {
                 heading = itemView.FindViewById<TextView>(Resource.Id.row_recycler_card_heading),
                 subheading = itemView.FindViewById<TextView>(Resource.Id.row_recycler_card_subheading),
+                more = itemView.FindViewById<TextView>(Resource.Id.row_recycler_card_more),
                 recyclerView = itemView.FindViewById<RecyclerView>(Resource.Id.row_recycler_card_recyclerview)
             };
         }
@@ -143,7 +145,17 @@ namespace PelmeTia
                 SetText(vholder.subheading, item.subheading);
                 vholder.recyclerView.SetLayoutManager(new LinearLayoutManager(mcontext, LinearLayoutManager.Horizontal, false));
                 vholder.recyclerView.SetAdapter(AdapterFor(item));
+                bool hasAction = !string.IsNullOrEmpty(item.action) && ActionPerformer.PerformAction(mcontext, item.action, item.action_id, true) != null;
+                vholder.more.Visibility = hasAction ? ViewStates.Visible : ViewStates.Gone;
+                vholder.more.Tag = position;
+                vholder.more.SetOnClickListener(this);
             }
+        }
+
+        public void OnClick(View v)
+        {
+            MasterObject item = mList[(int)v.Tag];
+            ActionPerformer.PerformAction(mcontext, item.action, item.action_id, false);
         }
 
         /// <summary>
@@ -199,6 +211,7 @@ namespace PelmeTia
         {
             public TextView heading { get; set; }
             public TextView subheading { get; set; }
+            public TextView more { get; set; }
             public RecyclerView recyclerView { get; set; }
 
             public RowView(View view) : base(view)

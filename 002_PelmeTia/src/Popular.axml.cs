@@ -170,6 +170,7 @@ namespace PelmeTia
                 Activity.RunOnUiThread(() =>
                 {
                     progress.Visibility = ViewStates.Gone;
+                    adapter.SetShowProgress = false;
                 });
 
 

@@ -127,12 +127,12 @@ namespace PelmeTia
                     {
                         if (data.success)
                         {
+                            adapter.addItems(data.videos);
                             if (data.videos.Count < 10)
                             {
                                 adapter.SetShowProgress = false;
                                 nomore = true;
                             }
-                            adapter.addItems(data.videos);
                         }
                         else
                         {

@@ -1,5 +1,5 @@
 /*
- * The device's screen as text: the current activity and its visible views (id name and text,
+ * The device's screen as text: the current activity (and the night mode the app set) and its visible views (id name and text,
  * image, state), list items numbered under their RecyclerView, a ViewPager's page, the dialogs and
  * sheets on screen with their views, then the toasts, snackbars, intents to other apps and errors
  * of the last command, and the notifications posted. One line per view; layout containers have no
@@ -15,6 +15,7 @@ using Android.Support.Design.Widget;
 using Android.Support.V4.App;
 using Android.Support.V4.View;
 using Android.Support.V4.Widget;
+using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -32,7 +33,7 @@ public sealed partial class Device
     void Render(List<string> o)
     {
         var activity = Host.CurrentActivity;
-        o.Add(activity == null ? "== no activity (the app is closed) ==" : "== " + activity.GetType().Name + " \"" + activity.Title + "\" ==");
+        o.Add(activity == null ? "== no activity (the app is closed) ==" : "== " + activity.GetType().Name + " \"" + activity.Title + "\"" + Night() + " ==");
         Lines(activity?.Content, 0, o);
         foreach (var dialog in Host.DialogsOnScreen)
         {
@@ -45,9 +46,18 @@ public sealed partial class Device
                 .Concat(Host.Shown.Take(shownMark).OfType<Snackbar>().Where(s => s.IsShown && s.Duration == Snackbar.LengthIndefinite)).ToList();
         o.AddRange(shown.Select(s => s.ToString()));
         lock (Host.Notifications)
-            o.AddRange(Host.Notifications.Select(p => "notification " + p.Key + ": " + p.Value.ContentTitle + ((p.Value.ContentText ?? p.Value.BigText) is string t ? " - " + Brief(t) : "")));
+            o.AddRange(Host.Notifications.Select(p => "notification " + p.Key + ": " + p.Value.ContentTitle + ((p.Value.ContentText ?? p.Value.BigText) is string t ? " - " + Brief(t) : "") + (p.Value.LargeIcon != null ? " [" + p.Value.LargeIcon + "]" : "")));
         o.AddRange(Host.Errors.Skip(errorMark).Select(e => "error: " + e.GetType().Name + ": " + Brief(e.Message) + Where(e)));
     }
+
+    /// <summary>The app's night mode when it set one (AppCompatDelegate.DefaultNightMode).</summary>
+    static string Night() => AppCompatDelegate.DefaultNightMode switch
+    {
+        AppCompatDelegate.ModeNightAuto => " night:auto",
+        AppCompatDelegate.ModeNightYes => " night:yes",
+        AppCompatDelegate.ModeNightNo => " night:no",
+        _ => "",
+    };
 
     static string DialogName(Dialog dialog)
     {
@@ -104,7 +114,7 @@ public sealed partial class Device
                 return;
             case TextView text:
                 if (name != null || !string.IsNullOrEmpty(text.Text))
-                    Add("\"" + Brief(text.Text) + "\"");
+                    Add("\"" + Brief(text.Text) + "\"" + (text.TextColor is Android.Graphics.Color c ? " colour " + c : ""));
                 return;
             case ImageView image:
                 if (name != null || image.Image != null)

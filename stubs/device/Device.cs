@@ -22,7 +22,7 @@ using Firebase.Messaging;
 public sealed partial class Device : IDisposable
 {
     public const string Commands = "tap <id>[ n] | tap \"text\" | longtap <id>[ n] | longtap \"text\" | type <id> <text> | refresh <id>[ n]"
-        + " | scroll <id>[ n] | touch <id> <x> <y> | back | push <from> key=value ... | screen | quit";
+        + " | scroll <id>[ n] | touch <id> <x> <y> | back | launch | push <from> key=value ... | screen | quit";
 
     /// <summary>Where toasts, snackbars, intents and errors of the last command start (screen shows those since).</summary>
     int shownMark, errorMark;
@@ -114,6 +114,9 @@ public sealed partial class Device : IDisposable
                 if (Host.DialogsOnScreen.LastOrDefault() is Dialog { Cancelable: false })
                     throw new DeviceException("the dialog on screen cannot be cancelled: tap one of its buttons");
                 Ui(Host.Back);
+                return;
+            case "launch":
+                Ui(() => Host.Launch());
                 return;
             case "push":
                 Push(args);

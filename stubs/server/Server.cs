@@ -1,6 +1,6 @@
 // Stands in for the app's content server: answers the endpoints of PelmeTia.Api that the app calls,
 // over System.Net.HttpListener on 127.0.0.1 (a free port), computed from data.json (see its "note":
-// dates there are offsets in days before the server start). POSTed feedback and reports are kept and printed.
+// dates there are offsets in days before the server start). POSTed feedback and reports are kept and printed; /img/<name> serves a 1x1 PNG.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +29,28 @@ namespace ContentServer
         public string BaseUrl { get; }
         public List<JObject> Feedback { get; } = new List<JObject>();
         public List<JObject> Reports { get; } = new List<JObject>();
+
+        /// <summary>A new article comes out now (a copy of the newest with this id and title): the newest from here on.</summary>
+        public void Publish(string id, string title)
+        {
+            var a = (JObject)articles[0].DeepClone();
+            a["_id"] = id;
+            a["title"] = title;
+            a["date"] = DateTime.UtcNow;
+            articles.Insert(0, a);
+            for (int i = 0; i < articles.Count; i++) artRank[Id(articles[i])] = i;
+        }
+
+        /// <summary>A new video comes out now (a copy of the newest with this id and title): the newest from here on.</summary>
+        public void PublishVideo(string id, string title)
+        {
+            var v = (JObject)videos[0].DeepClone();
+            v["_id"] = id;
+            v["title"] = title;
+            v["publishedAt"] = v["addedAt"] = DateTime.UtcNow;
+            videos.Insert(0, v);
+            for (int i = 0; i < videos.Count; i++) vidRank[Id(videos[i])] = i;
+        }
 
         public static Server Start(string dataPath = null)
         {
@@ -128,6 +150,14 @@ namespace ContentServer
                 var query = ParseQuery(req.Url.Query);
                 Func<string, string> q = k => query.TryGetValue(k, out var v) ? v : null;
                 res = null;
+                if (req.HttpMethod == "GET" && seg.Length == 2 && seg[0] == "img")
+                {
+                    // any image name: a 1x1 PNG (the app fetches notification thumbnails itself)
+                    ctx.Response.ContentType = "image/png";
+                    ctx.Response.OutputStream.Write(Png, 0, Png.Length);
+                    ctx.Response.Close();
+                    return;
+                }
                 if (seg.Length >= 2 && seg[0] == "api" && seg[1] == "v2")
                 {
                     if (req.HttpMethod == "GET")
@@ -184,6 +214,7 @@ namespace ContentServer
         static IEnumerable<JObject> Paged(IEnumerable<JObject> l, int page) => l.Skip((page - 1) * PageSize).Take(PageSize);
 
         static JObject Ok(string message) => new JObject { ["success"] = true, ["message"] = message };
+        static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
         static JObject Fail(string message) => new JObject { ["success"] = false, ["message"] = message };
 
         // ---- projections to the app's model shapes ----

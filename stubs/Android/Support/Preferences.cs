@@ -5,9 +5,10 @@
  * ListPreference; key, title, summary, defaultValue, entries, entryValues, enabled) over the
  * run's one shared-preferences store (Host.Preferences, as GetDefaultSharedPreferences).
  * Its view has a row per preference: a title TextView and a detail TextView (summary, then
- * "[on]"/"[off]" or the chosen entry, and "(disabled)"). A tap on an enabled row (either view's
- * click) flips a switch (persisted: the store's change listeners fire) or opens a
- * ListPreference's choice dialog, then calls the fragment's OnPreferenceTreeClick.
+ * "[on]"/"[off]" or the chosen entry, and "(disabled)"; a disabled row's views are disabled). A
+ * tap on an enabled row (either view's click) flips a switch (persisted: the store's change
+ * listeners fire) or opens a ListPreference's choice dialog, then calls the fragment's
+ * OnPreferenceTreeClick.
  */
 using System;
 using System.Collections.Generic;
@@ -85,6 +86,7 @@ namespace Android.Support.V7.Preferences
                 return;
             detail.Text = string.Join(" ", new[] { summary, State == null ? null : "[" + State + "]", enabled ? null : "(disabled)" }.Where(t => !string.IsNullOrEmpty(t)));
             detail.Visibility = detail.Text.Length == 0 ? ViewStates.Gone : ViewStates.Visible;
+            title.Enabled = detail.Enabled = enabled;
         }
 
         /// <summary>A user's tap: nothing when disabled; else the preference's own action, then the fragment's OnPreferenceTreeClick.</summary>

@@ -114,7 +114,7 @@ namespace Android.Runtime
             catch (FileNotFoundException) { return null; }
         }
 
-        /// <summary>Forgets the run's state: activities, dialogs, shown things, errors, preferences, notifications, log.</summary>
+        /// <summary>Forgets the run's state: activities, dialogs, shown things, errors, preferences, notifications, log, temporary files.</summary>
         public static void Reset()
         {
             Run(() =>
@@ -133,6 +133,8 @@ namespace Android.Runtime
             ResetSupport();
             Preferences = new SharedPreferences();
             TempDir = Path.Combine(Path.GetTempPath(), "pelmetia-" + Environment.ProcessId);
+            if (Directory.Exists(TempDir))
+                Directory.Delete(TempDir, true);
             Directory.CreateDirectory(Path.Combine(TempDir, "cache"));
         }
 
