@@ -296,7 +296,7 @@ namespace Android.Runtime
             }
         }
 
-        static int Count(string signature) => Parameters(signature).Count();
+        internal static int Count(string signature) => Parameters(signature).Count();
 
         /// <summary>Whether parameters take the signature's kinds (primitive letter against object), to tell overloads of one count apart.</summary>
         static bool Fits(string signature, ParameterInfo[] ps) =>

@@ -75,29 +75,10 @@ namespace Java.Interop
 
         internal static unsafe long[] Raw(string encoded, JniArgumentValue* args)
         {
-            var sig = encoded.Substring(encoded.IndexOf('('));
-            sig = sig.Substring(0, sig.IndexOf(')') + 1); // parameters only: an object return type has a ';' too
-            var count = sig.Count(c => c == ';' || c == ')') - 1 + Primitives(sig);
-            var raw = new long[count];
-            for (var i = 0; i < count; i++)
+            var raw = new long[JNIEnv.Count(encoded.Substring(encoded.IndexOf('(')))];
+            for (var i = 0; i < raw.Length; i++)
                 raw[i] = args[i].Raw;
             return raw;
-        }
-
-        static int Primitives(string sig)
-        {
-            var n = 0;
-            var inRef = false;
-            foreach (var c in sig.Substring(1, sig.IndexOf(')') - 1))
-            {
-                if (inRef)
-                    inRef = c != ';';
-                else if (c == 'L')
-                    inRef = true;
-                else if (c != '[')
-                    n++;
-            }
-            return n;
         }
 
         internal static (string Name, string Sig) Split(string encoded)
