@@ -114,6 +114,13 @@ public class ExploreTests
         Config(device, "creator_click", "false");
         Assert.StartsWith("== MainActivity", device.Run("tap article_title 2"));
         Assert.DoesNotContain(Android.Runtime.Host.Activities, a => a is PelmeTia.AuthorProfile);
+
+        device.Run("config creator_click=true");
+        device.Run("back");
+        device.Run("launch");
+        device.Run("tap Cancel");
+        device.Run("tap navigation_creators");
+        Assert.StartsWith("== AuthorProfile \"" + users[1]["fullname"] + "\"", device.Run("tap article_title 2"));
     }
 
     [Fact]

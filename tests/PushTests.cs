@@ -15,11 +15,22 @@ public class PushTests
 
     static int Posted() { lock (Host.Notifications) return Host.Notifications.Count; }
 
+    /// <summary>The "New content" switch saved on, then the app started again: its start subscribes to new articles.</summary>
+    static Device NewContentOn()
+    {
+        var device = new Device();
+        Host.Preferences.Edit().PutBoolean("content_update", true).Commit();
+        device.Run("tap Cancel");
+        device.Run("back");
+        device.Run("launch");
+        device.Run("tap Cancel");
+        return device;
+    }
+
     [Fact]
     public void A16_NewArticleIsPostedWithItsThumbnailAndOpensArticleView()
     {
-        using var device = new Device();
-        device.Run("tap Cancel");
+        using var device = NewContentOn();
         var screen = device.Run(ArticlePush(device.Server.BaseUrl + "/img/art02.png"));
         Assert.Contains(": PelmeTia - Night sky [bitmap 1x1]", screen);
 
@@ -54,21 +65,26 @@ public class PushTests
     public void A16_GeneralMessageIsStoredAndPostedWithItsAction()
     {
         using var device = new Device();
-        var screen = device.Run("push /topics/blackhack _id=n1 title=\"Hi there\" body=\"Search the night sky\" color=#ff0000 action=search action_id=night");
+        device.Run("tap Cancel");
+        var screen = device.Run("push /topics/blackhack _id=n1 title=\"Hi there\" body=\"Search the night sky\" color=red action=search action_id=night");
         Assert.Contains(": Hi there - Search the night sky", screen);
         var row = Realm.GetInstance().All<NotificationDB>().Single();
-        Assert.Equal(("n1", "Hi there", "Search the night sky", "#ff0000", "search", "night"), (row._id, row.title, row.body, row.color, row.action, row.action_id));
+        Assert.Equal(("n1", "Hi there", "Search the night sky", "red", "search", "night"), (row._id, row.title, row.body, row.color, row.action, row.action_id));
 
         screen = device.Run("tap \"Hi there\"");
         Assert.StartsWith("== Search", screen);
         Assert.Contains("search_edittext [edit \"night\"]", screen);
+        device.Run("back");
+        Assert.Contains("titleNLayout \"Hi there\" colour #FFFF0000", device.Run("tap main_notification"));
         Assert.Empty(Host.Errors);
     }
 
     [Fact]
-    public void A16_RefreshedTokenIsLogged()
+    public void A16_TokenIsLoggedAtFirstStartAndWhenRefreshed()
     {
         using var device = new Device();
+        lock (Host.Logcat)
+            Assert.Contains("D/MyFirebaseIIDService: Refreshed token: " + FirebaseInstanceId.Instance.Token, Host.Logcat);
         FirebaseInstanceIdService.RefreshToken();
         lock (Host.Logcat)
             Assert.Contains("D/MyFirebaseIIDService: Refreshed token: " + FirebaseInstanceId.Instance.Token, Host.Logcat);
@@ -82,7 +98,7 @@ public class PushTests
     [InlineData("6", 6.5, true)]
     public void IntervalCheck(string hours, double lastHoursAgo, bool posted)
     {
-        using var device = new Device();
+        using var device = NewContentOn();
         var prefs = Host.Preferences;
         prefs.Edit().PutString("notification_interval", hours).Commit();
         if (lastHoursAgo == 0)
@@ -107,6 +123,21 @@ public class PushTests
             var screen = device.Run("push " + from + " _id=n2 title=Hello body=Text color=#00ff00 action=search action_id=x update=true");
             Assert.DoesNotContain("toast:", screen);
         }
+        Assert.Equal(0, Posted());
+        Assert.Empty(Realm.GetInstance().All<NotificationDB>());
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void PushToATopicSwitchedOffIsNotDelivered()
+    {
+        using var device = new Device();
+        device.Run(ArticlePush(""));
+        device.Run("tap Cancel");
+        device.Run("tap drawer_settings");
+        device.Run("tap \"Notifications\"");
+        device.Run("back");
+        device.Run("push /topics/blackhack _id=g2 title=Two body=Text color=red action=search action_id=night");
         Assert.Equal(0, Posted());
         Assert.Empty(Realm.GetInstance().All<NotificationDB>());
         Assert.Empty(Host.Errors);

@@ -56,6 +56,12 @@ public class SettingsTests
         Assert.StartsWith("== Settings \"Settings\" night:yes ==", screen);
         Assert.NotSame(before, Host.CurrentActivity);
         Assert.Contains("\"Follow the time of day [off]\"", screen);
+        AppCompatDelegate.DefaultNightMode = AppCompatDelegate.ModeNightFollowSystem; // the app's process ends
+        device.Run("back");
+        device.Run("back");
+        Assert.StartsWith("== MainActivity \"PelmeTia\" night:yes ==", device.Run("launch"));
+        device.Run("tap Cancel");
+        device.Run("tap drawer_settings");
 
         Assert.Contains("toast: Already optimised!", device.Run("tap \"Clear cache\""));
         File.WriteAllText(Path.Combine(CacheDir, "page.tmp"), "x");

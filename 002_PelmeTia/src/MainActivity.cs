@@ -6,6 +6,8 @@ using Android.Preferences;
 using Android.Support.V7.App;
 using Android.Util;
 using Android.Views;
+using Android.Gms.Tasks;
+using Firebase.Messaging;
 using Firebase.RemoteConfig;
 using Newtonsoft.Json;
 using Fragment = Android.Support.V4.App.Fragment;
@@ -13,7 +15,7 @@ using Fragment = Android.Support.V4.App.Fragment;
 namespace PelmeTia
 {
     [Android.App.Activity(Label = "@string/app_name")]
-    public class MainActivity : AppCompatActivity
+    public class MainActivity : AppCompatActivity, IOnCompleteListener
     {
         public const string CHANNEL_ID = "pelmetia_notifications";
         const string TAG = "MainActivity";
@@ -24,6 +26,8 @@ namespace PelmeTia
             SetContentView(Resource.Layout.activity_main);
 
             FirebaseRemoteConfig.Instance.SetDefaults(Resource.Xml.remote_config_defaults);
+            FirebaseRemoteConfig.Instance.Fetch(0).AddOnCompleteListener(this);
+            JoinSavedSettings();
             CreateNotificationChannel();
 
             int[] sections = { Resource.Id.navigation_latest, Resource.Id.navigation_explore, Resource.Id.navigation_popular, Resource.Id.navigation_creators, Resource.Id.navigation_videos };
@@ -40,6 +44,38 @@ namespace PelmeTia
             ShowSection(new Latest());
             CheckForUpdate();
             OfferRating();
+        }
+
+        /// <summary>
+        /// What SettingsFragment saves outlives the process: subscribe to the topics its switches
+        /// keep on (and to config), and set the night mode from the saved switches.
+        /// </summary>
+        private void JoinSavedSettings()
+        {
+            var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
+            FirebaseMessaging.Instance.SubscribeToTopic("config");
+            if (prefs.GetBoolean("notification", true))
+            {
+                FirebaseMessaging.Instance.SubscribeToTopic("blackhack");
+            }
+            if (prefs.GetBoolean("content_update", false))
+            {
+                FirebaseMessaging.Instance.SubscribeToTopic("blackhack_articles");
+            }
+            if (prefs.GetBoolean("autonightmode", true))
+                AppCompatDelegate.DefaultNightMode = AppCompatDelegate.ModeNightAuto;
+            else if (prefs.GetBoolean("nightmode", true))
+                AppCompatDelegate.DefaultNightMode = AppCompatDelegate.ModeNightYes;
+            else
+                AppCompatDelegate.DefaultNightMode = AppCompatDelegate.ModeNightNo;
+        }
+
+        public void OnComplete(Android.Gms.Tasks.Task task)
+        {
+            if (task.IsSuccessful)
+            {
+                FirebaseRemoteConfig.Instance.ActivateFetched();
+            }
         }
 
         private void Section_Click(object sender, EventArgs e)

@@ -22,7 +22,7 @@ using Firebase.Messaging;
 public sealed partial class Device : IDisposable
 {
     public const string Commands = "tap <id>[ n] | tap \"text\" | longtap <id>[ n] | longtap \"text\" | type <id> <text> | refresh <id>[ n]"
-        + " | scroll <id>[ n] | touch <id> <x> <y> | back | launch | push <from> key=value ... | screen | quit";
+        + " | scroll <id>[ n] | touch <id> <x> <y> | back | launch | push <from> key=value ... | config key=value ... | screen | quit";
 
     /// <summary>Where toasts, snackbars, intents and errors of the last command start (screen shows those since).</summary>
     int shownMark, errorMark;
@@ -121,6 +121,14 @@ public sealed partial class Device : IDisposable
             case "push":
                 Push(args);
                 return;
+            case "config":
+                var values = Pairs(args);
+                Host.Run(() =>
+                {
+                    foreach (var kv in values)
+                        Firebase.RemoteConfig.FirebaseRemoteConfig.Instance.ServerValues[kv.Key] = kv.Value;
+                });
+                return;
             default:
                 throw new DeviceException("unknown command \"" + verb + "\"; commands: " + Commands);
         }
@@ -153,14 +161,7 @@ public sealed partial class Device : IDisposable
     {
         if (args.Count == 0)
             throw new DeviceException("push <from> key=value ...");
-        var data = new Dictionary<string, string>();
-        foreach (var (text, _) in args.Skip(1))
-        {
-            var eq = text.IndexOf('=');
-            if (eq <= 0)
-                throw new DeviceException("push data are key=value pairs, not \"" + text + "\"");
-            data[text.Substring(0, eq)] = text.Substring(eq + 1);
-        }
+        var data = Pairs(args.Skip(1));
         try
         {
             FirebaseMessagingService.Deliver(args[0].Text, data);
@@ -169,6 +170,19 @@ public sealed partial class Device : IDisposable
         {
             Crash(e is System.Reflection.TargetInvocationException t ? t.InnerException : e);
         }
+    }
+
+    static Dictionary<string, string> Pairs(IEnumerable<(string Text, bool Quoted)> args)
+    {
+        var data = new Dictionary<string, string>();
+        foreach (var (text, _) in args)
+        {
+            var eq = text.IndexOf('=');
+            if (eq <= 0)
+                throw new DeviceException("give key=value pairs, not \"" + text + "\"");
+            data[text.Substring(0, eq)] = text.Substring(eq + 1);
+        }
+        return data;
     }
 
     void Tap(List<(string Text, bool Quoted)> args, bool longTap)

@@ -2,9 +2,10 @@
  * Stand-in of Google Play services tasks (Xamarin.GooglePlayServices.Tasks) and Firebase
  * (Xamarin.Firebase.Config, .Messaging, .Iid). No Google servers: RemoteConfig answers from the
  * defaults the app sets (an XML resource) and from ServerValues (what the console would serve,
- * empty unless a test sets it); Fetch completes successfully; Messaging records topic
- * subscriptions; the device delivers a push message with FirebaseMessagingService.Deliver and a
- * token refresh with FirebaseInstanceIdService.RefreshToken; InstanceId hands out a generated token.
+ * empty unless the device's config command sets it); Fetch completes successfully; Messaging records topic
+ * subscriptions; the device delivers a push message with FirebaseMessagingService.Deliver (a topic's
+ * only while subscribed) and a token refresh with FirebaseInstanceIdService.RefreshToken; InstanceId
+ * hands out a generated token, issued to the app's instance-id service at its first start.
  */
 using System;
 using System.Collections.Generic;
@@ -160,9 +161,13 @@ namespace Firebase.Messaging
         {
         }
 
-        /// <summary>Delivers a push message to the app's messaging service (device): on the calling (non-UI) thread, as FCM's worker does.</summary>
+        /// <summary>Delivers a push message to the app's messaging service (device): on the calling (non-UI) thread, as FCM's worker does; a "/topics/x" message only while x is subscribed.</summary>
         public static void Deliver(string from, IDictionary<string, string> data)
         {
+            if (from.StartsWith("/topics/"))
+                lock (FirebaseMessaging.Topics)
+                    if (!FirebaseMessaging.Topics.Contains(from.Substring(8)))
+                        return;
             var service = (FirebaseMessagingService)Activator.CreateInstance(Host.App.GetTypes().First(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && !t.IsAbstract), true);
             service.OnMessageReceived(new RemoteMessage(from, data));
         }
@@ -208,6 +213,12 @@ namespace Firebase.Iid
         public static void RefreshToken()
         {
             FirebaseInstanceId.Instance.Renew();
+            TokenIssued();
+        }
+
+        /// <summary>The app's instance-id service hears of the current token (also at the app's first start, Host.LoadApp).</summary>
+        internal static void TokenIssued()
+        {
             var type = Host.App.GetTypes().FirstOrDefault(t => typeof(FirebaseInstanceIdService).IsAssignableFrom(t) && !t.IsAbstract);
             if (type != null)
                 ((FirebaseInstanceIdService)Activator.CreateInstance(type, true)).OnTokenRefresh();

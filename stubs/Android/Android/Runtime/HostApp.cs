@@ -39,7 +39,7 @@ namespace Android.Runtime
         /// <summary>The run's temporary folder (Context.CacheDir is its cache/).</summary>
         public static string TempDir { get; private set; }
 
-        /// <summary>Loads the app as Android does: resources, manifest, each part's type registrations, then the Application (OnCreate).</summary>
+        /// <summary>Loads the app as Android does: resources, manifest, each part's type registrations, then the Application (OnCreate) and its first token.</summary>
         public static void LoadApp(Assembly app)
         {
             Reset();
@@ -83,6 +83,7 @@ namespace Android.Runtime
                 RegisterTypes(asm);
             var appType = app.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && !t.IsAbstract);
             Run(() => (Application = appType == null ? new Application() : (Application)Activator.CreateInstance(appType, true)).OnCreate());
+            Firebase.Iid.FirebaseInstanceIdService.TokenIssued();
         }
 
         static NetWatch netWatch;
