@@ -140,6 +140,17 @@ public class SearchVideoTests
     }
 
     [Fact]
+    public void Rule_OneScrollToTheEndLoadsOnePage()
+    {
+        using var device = Start();
+        Assert.Contains("recyclerview 11 items", device.Run("tap navigation_videos"));
+        var screen = device.Run("scroll recyclerview");
+        Assert.Contains("recyclerview 13 items", screen);
+        Assert.Equal(13, All(screen, "mTitle").Distinct().Count());
+        Assert.Contains("recyclerview 13 items", device.Run("scroll recyclerview"));
+    }
+
+    [Fact]
     public void A12_VideoSheetBookmarksReportsSharesOpensAndPlays()
     {
         using var device = Start();

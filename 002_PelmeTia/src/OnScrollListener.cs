@@ -4,7 +4,8 @@ using Android.Support.V7.Widget;
 namespace PelmeTia
 {
     /// <summary>
-    /// Raises LoadMoreEvent when the last item of the list comes into view.
+    /// Raises LoadMoreEvent when the last item of the list comes into view, once: again when the
+    /// list has changed (a page added, the progress row removed) or after scrolling away and back.
     /// </summary>
     public class OnScrollListener : RecyclerView.OnScrollListener
     {
@@ -12,6 +13,7 @@ namespace PelmeTia
 
         private LinearLayoutManager layoutManager;
         private Android.App.Activity activity;
+        private int raisedAtCount = -1;
 
         public OnScrollListener(LinearLayoutManager layoutManager, Android.App.Activity activity)
         {
@@ -28,7 +30,15 @@ namespace PelmeTia
 
             if (totalItemCount > 0 && lastVisibleItem >= totalItemCount - 1)
             {
-                activity.RunOnUiThread(() => LoadMoreEvent?.Invoke(this, EventArgs.Empty));
+                if (raisedAtCount != totalItemCount)
+                {
+                    raisedAtCount = totalItemCount;
+                    activity.RunOnUiThread(() => LoadMoreEvent?.Invoke(this, EventArgs.Empty));
+                }
+            }
+            else
+            {
+                raisedAtCount = -1;
             }
         }
     }

@@ -4,7 +4,7 @@
  * (GetItemViewType, OnCreateViewHolder, OnBindViewHolder) on the UI thread once it has an adapter
  * and a layout manager, and again after each Notify*; the item views are its children.
  * Scrolling: the device calls ScrollToEnd(); the layout manager then shows the last window of
- * items and the scroll listeners get OnScrolled. Visible positions: a window of VisibleWindow (10)
+ * items and the scroll listeners get OnScrolled, more than once, as a fling delivers them. Visible positions: a window of VisibleWindow (10)
  * items starting at the first visible position (0 until scrolled).
  */
 using System;
@@ -94,7 +94,7 @@ namespace Android.Support.V7.Widget
             }
         }
 
-        /// <summary>The user scrolls the list to its end (device): the last items come into view and the scroll listeners hear of it.</summary>
+        /// <summary>The user scrolls the list to its end (device): the last items come into view and the scroll listeners hear of it twice, as the last item appears and then shows whole.</summary>
         public void ScrollToEnd()
         {
             Host.Run(() =>
@@ -105,8 +105,9 @@ namespace Android.Support.V7.Widget
                 layout.ScrollTo(layout.ItemCount - 1);
                 var moved = Math.Max(1, layout.FindFirstVisibleItemPosition() - before) * Height;
                 var horizontal = layout is LinearLayoutManager l && l.Orientation == LinearLayoutManager.Horizontal;
-                foreach (var listener in scrollListeners.ToArray())
-                    listener.OnScrolled(this, horizontal ? moved : 0, horizontal ? 0 : moved);
+                foreach (var step in new[] { moved, 1 })
+                    foreach (var listener in scrollListeners.ToArray())
+                        listener.OnScrolled(this, horizontal ? step : 0, horizontal ? 0 : step);
             });
         }
 
