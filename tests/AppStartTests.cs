@@ -3,6 +3,7 @@ using System.Linq;
 using Android.Runtime;
 using Firebase.RemoteConfig;
 using Xunit;
+using static TestDevice;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -12,7 +13,7 @@ public class AppStartTests
     public void A1_StartShowsLatestThenEachSectionOpens()
     {
         using var device = new Device();
-        var newest = ServerRuleTests.Get(device.Server, "articles")["articles"].Take(3).Select(a => (string)a["title"]).ToList();
+        var newest = Get(device, "articles")["articles"].Take(3).Select(a => (string)a["title"]).ToList();
 
         var screen = device.Run("screen");
         Assert.Equal(typeof(PelmeTia.Splash), Host.LauncherActivity);
@@ -25,8 +26,8 @@ public class AppStartTests
         Assert.Contains("== dialog (ApkUpdate) ==", screen);
 
         Assert.DoesNotContain("ApkUpdate", device.Run("tap Cancel"));
-        var firstAuthor = (string)ServerRuleTests.Get(device.Server, "authors")["users"][0]["fullname"];
-        var firstVideo = (string)ServerRuleTests.Get(device.Server, "videos")["videos"][0]["title"];
+        var firstAuthor = (string)Get(device, "authors")["users"][0]["fullname"];
+        var firstVideo = (string)Get(device, "videos")["videos"][0]["title"];
         foreach (var (section, shows) in new[] { ("explore", "row_recycler_card_heading"), ("popular", "row_recycler_card_heading"),
             ("creators", firstAuthor), ("videos", firstVideo), ("latest", newest[0]) })
         {

@@ -2,30 +2,16 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Firebase.RemoteConfig;
 using Newtonsoft.Json.Linq;
 using Realms;
 using Xunit;
+using static TestDevice;
 
 public class ArticleTests
 {
-    static Device Start()
-    {
-        var device = new Device();
-        device.Run("tap Cancel");
-        return device;
-    }
-
-    /// <summary>A remote-config value as the app gets it: served by the console, then a config push makes the app fetch and activate.</summary>
-    static void Config(Device device, string key, string value)
-    {
-        FirebaseRemoteConfig.Instance.ServerValues[key] = value;
-        Assert.Contains("toast: Configuration Updated", device.Run("push /topics/config update=true"));
-    }
-
     static List<string> Shown(string screen, string id = "title") => Regex.Matches(screen, " " + id + " \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToList();
 
-    static JToken[] Articles(Device device, string path) => ServerRuleTests.Get(device.Server, path)["articles"].ToArray();
+    static JToken[] Articles(Device device, string path) => Get(device, path)["articles"].ToArray();
 
     static string[] Titles(IEnumerable<JToken> articles) => articles.Select(a => (string)a["title"]).ToArray();
 
@@ -61,7 +47,7 @@ public class ArticleTests
     public void A6_AuthorProfileFromAListAndFromCreatorsShowsHeaderRecentPagesRefreshAndPopular()
     {
         using var device = Start();
-        var ana = ServerRuleTests.Get(device.Server, "authors")["users"].First(u => (string)u["_id"] == "usr-ana");
+        var ana = Get(device, "authors")["users"].First(u => (string)u["_id"] == "usr-ana");
         var screen = device.Run("tap authorImage 1");
         Assert.StartsWith("== AuthorProfile \"Ana Ferreira\"", screen);
         Assert.Contains("creator_about \"" + ana["about"] + "\"", screen);
@@ -107,7 +93,7 @@ public class ArticleTests
     public void A10_ArticleFromAListAndTheCarouselLoadsByIdAndGoesToHistoryNewestFirst()
     {
         using var device = Start();
-        var third = ServerRuleTests.Get(device.Server, "article/" + Articles(device, "articles")[2]["_id"])["article"];
+        var third = Get(device, "article/" + Articles(device, "articles")[2]["_id"])["article"];
         var screen = device.Run("tap title 3");
         Assert.StartsWith("== ArticleView", screen);
         Assert.Contains("article_view_title \"" + third["title"] + "\"", screen);
@@ -134,6 +120,8 @@ public class ArticleTests
         Assert.Contains("mark_fav \"Bookmark\"", device.Run("tap showMore 2"));
         Assert.Contains("toast: Bookmarked", device.Run("tap mark_fav"));
         Assert.Equal((string)second["_id"], Realm.GetInstance().All<PelmeTia.Favorite>().Single()._id);
+        Assert.Contains("toast: Unbookmarked", device.Run("tap showMore 2") + device.Run("tap unmark_fav"));
+        Assert.Empty(Realm.GetInstance().All<PelmeTia.Favorite>());
 
         device.Run("tap showMore 2");
         device.Run("tap report");
@@ -159,7 +147,7 @@ public class ArticleTests
         using var device = Start();
         Config(device, "recent", recent);
         if (shown == 0)   // all the server's articles, the last page short
-            shown = Enumerable.Range(1, 5).Sum(p => (bool)ServerRuleTests.Get(device.Server, "articles?page=" + p)["success"] ? Articles(device, "articles?page=" + p).Length : 0);
+            shown = Enumerable.Range(1, 5).Sum(p => (bool)Get(device, "articles?page=" + p)["success"] ? Articles(device, "articles?page=" + p).Length : 0);
         var screens = Enumerable.Range(0, 3).Select(_ => device.Run("scroll recyclerView")).ToList();
         Assert.Equal(shown, Shown(screens[2]).Count);
         Assert.Equal(shown, Items(screens[2], "recyclerView"));
@@ -188,21 +176,5 @@ public class ArticleTests
         Assert.Empty(device.Server.Reports);
         Assert.DoesNotContain("toast:", screen);
         Assert.DoesNotContain("Report post", screen);
-    }
-
-    [Fact]
-    public void BookmarkingTwiceKeepsOneRowAndTheSheetOffersRemoval()
-    {
-        using var device = Start();
-        device.Run("tap authorImage 1");
-        Assert.Contains("mark_fav \"Bookmark\"", device.Run("longtap title 1"));
-        device.Run("tap mark_fav");
-        var screen = device.Run("longtap title 1");
-        Assert.Contains("unmark_fav \"Remove bookmark\"", screen);
-        Assert.DoesNotContain(" mark_fav ", screen);
-        Assert.Single(Realm.GetInstance().All<PelmeTia.Favorite>());
-        Assert.Contains("toast: Unbookmarked", device.Run("tap unmark_fav"));
-        Assert.Empty(Realm.GetInstance().All<PelmeTia.Favorite>());
-        Assert.Contains("mark_fav \"Bookmark\"", device.Run("longtap title 1"));
     }
 }

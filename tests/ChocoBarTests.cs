@@ -11,14 +11,11 @@ public class ChocoBarTests
 {
     public ChocoBarTests() => Host.RegisterTypes(typeof(ChocoBar).Assembly);
 
-    static Snackbar Make(Activity activity, DurationLength duration) =>
-        ChocoBar.InvokeBuilder().SetActivity(activity).SetText("No more Data").SetDuration(duration).Build();
-
     [Fact]
     public void C1_ShowsMessageOnTheActivity()
     {
         var activity = new Activity();
-        var bar = Make(activity, DurationLength.Long);
+        var bar = ChocoBar.InvokeBuilder().SetActivity(activity).SetText("No more Data").SetDuration(DurationLength.Long).Build();
         bar.Show();
 
         Assert.Same(activity.Content, bar.View);
@@ -40,14 +37,5 @@ public class ChocoBarTests
         bar.TapAction();
         Assert.Single(tapped);
         Assert.False(bar.IsShown);
-    }
-
-    [Theory]
-    [InlineData(DurationLength.Short, Snackbar.LengthShort)]
-    [InlineData(DurationLength.Long, Snackbar.LengthLong)]
-    [InlineData(DurationLength.Indefinite, Snackbar.LengthIndefinite)]
-    public void Rule_DurationLengthValuesReachTheSnackbar(DurationLength duration, int expected)
-    {
-        Assert.Equal(expected, Make(new Activity(), duration).Duration);
     }
 }

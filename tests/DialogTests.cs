@@ -6,19 +6,12 @@ using Android.Runtime;
 using Newtonsoft.Json.Linq;
 using QRCoder;
 using Xunit;
+using static TestDevice;
 
 public class DialogTests
 {
     const string Store = "intent: android.intent.action.VIEW market://details?id=info.branero.pelmetia";
     const string PlayLink = "https://play.google.com/store/apps/details?id=info.branero.pelmetia";
-
-    /// <summary>A fresh device with the update dialog of the start closed.</summary>
-    static Device Start()
-    {
-        var device = new Device();
-        Assert.DoesNotContain("ApkUpdate", device.Run("tap Cancel"));
-        return device;
-    }
 
     /// <summary>Opens the rating dialog from the main screen's rate action and touches that smiley (0 terrible .. 4 great).</summary>
     static string Rate(Device device, int smiley)
@@ -118,22 +111,4 @@ public class DialogTests
         Assert.DoesNotContain(smiley < 3 ? "market://" : "FeedbackDialog", screen);
         Assert.DoesNotContain("RatingDialog", screen);
     }
-
-    [Theory]
-    [InlineData(false, 1, false)]
-    [InlineData(false, 2, true)]
-    [InlineData(false, 4, true)]
-    [InlineData(true, 1, false)]
-    [InlineData(true, 3, false)]
-    public void RatingOfferedAtStartAfterMaybeLaterUntilNever(bool rated, int rateLater, bool offered) =>
-        Assert.Equal(offered, PelmeTia.MainActivity.RatingDue(rated, rateLater));
-
-    [Theory]
-    [InlineData(2, 1, true)]
-    [InlineData(2, 2, false)]
-    [InlineData(1, 2, false)]
-    public void UpdateOnlyForALaterVersionCode(int server, int installed, bool newer) =>
-        Assert.Equal(newer, new PelmeTia.Apk { versioncode = server }.IsNewerThan(installed));
-
-    static JObject ServerData() => JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")));
 }

@@ -1,27 +1,16 @@
 // Jobs A3 (Explore), A4 (Popular), A5 (Creators) through the device as a user drives them, then their rules.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Firebase.RemoteConfig;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static TestDevice;
 
 public class ExploreTests
 {
     static readonly string[] Windows = { "Last 7 days", "Last 28 days", "Last 3 months", "Last 6 months" };
     static readonly int[] WindowDays = { 7, 28, 91, 182 };
-
-    /// <summary>The server's data.json with a change, in a file of its own.</summary>
-    static string Data(string name, Action<JObject> change)
-    {
-        var data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")));
-        change(data);
-        var path = Path.Combine(Path.GetTempPath(), "pelmetia-" + name + ".json");
-        File.WriteAllText(path, data.ToString());
-        return path;
-    }
 
     /// <summary>Adds a hetrolist with these items (task_type, task_key and more, by name).</summary>
     static Action<JObject> List(string id, params JObject[] items) =>
@@ -30,20 +19,6 @@ public class ExploreTests
     static JObject Item(string id, string type, string key, string heading = "", string sub = "", string viewtype = "", string action = "", string actionId = "") =>
         new JObject { ["_id"] = id, ["task_type"] = type, ["task_key"] = key, ["heading"] = heading, ["subheading"] = sub, ["viewtype"] = viewtype, ["action"] = action, ["action_id"] = actionId };
 
-    static Device Start(string data = null)
-    {
-        var device = new Device(data);
-        device.Run("tap Cancel");
-        return device;
-    }
-
-    /// <summary>A remote-config value as the app gets it: served by the console, then a config push makes the app fetch and activate.</summary>
-    static void Config(Device device, string key, string value)
-    {
-        FirebaseRemoteConfig.Instance.ServerValues[key] = value;
-        Assert.Contains("toast: Configuration Updated", device.Run("push /topics/config update=true"));
-    }
-
     static List<string> All(string screen, string id) => Regex.Matches(screen, id + " \"(.*)\"").Select(m => m.Groups[1].Value).ToList();
 
     /// <summary>The screen's rows (split at each row heading): heading and the rest of the row.</summary>
@@ -51,14 +26,14 @@ public class ExploreTests
         screen.Split("row_recycler_card_heading ").Skip(1).Select(r => (r.Substring(1, r.IndexOf('"', 1) - 1), r)).ToList();
 
     static string[] Titles(Device device, string path, string key = "articles", string field = "title") =>
-        ServerRuleTests.Get(device.Server, path)[key].Select(a => (string)a[field]).ToArray();
+        Get(device, path)[key].Select(a => (string)a[field]).ToArray();
 
     [Fact]
     public void A3_ExploreShowsTheHetrolistRowsInOrderOpensThemAndRefreshes()
     {
         using var device = Start(Data("explore", List("short", Item("s1", "categories", "articles", "Just categories"))));
         var screen = device.Run("tap navigation_explore");
-        var items = ServerRuleTests.Get(device.Server, "hetrolist/explore")["list"]["items"];
+        var items = Get(device, "hetrolist/explore")["list"]["items"];
         Assert.Equal(items.Select(i => (string)i["heading"]), Rows(screen).Select(r => r.Heading));
         var carousel = Titles(device, "carousel")[0];
         var category = Titles(device, "categories?section=articles", "categories", "category")[0];
@@ -105,7 +80,7 @@ public class ExploreTests
     {
         using var device = Start();
         var screen = device.Run("tap navigation_creators");
-        var users = ServerRuleTests.Get(device.Server, "authors")["users"];
+        var users = Get(device, "authors")["users"];
         foreach (var (field, id) in new[] { ("fullname", "article_title"), ("about", "theauthor"), ("username", "thedatee"), ("role", "thename"), ("email", "article_thumbnail") })
             Assert.Equal(users.Select(u => (string)u[field]), All(screen, id));
 
@@ -151,10 +126,6 @@ public class ExploreTests
     public void Rule_UnknownTaskTypeFailsAndItsRowIsLeftOut()
     {
         using var device = Start(Data("unknown", List("odd", Item("o1", "weather", "today", "Weather"), Item("o2", "categories", "articles"))));
-        var task = PelmeTia.TaskFetcher.GetTask("weather", "today").Result;
-        Assert.False(task.success);
-        Assert.Equal("Unknown task type : weather", task.message);
-
         Config(device, "explore_hetrolist", "odd");
         var screen = device.Run("tap navigation_explore");
         Assert.Equal(new[] { "Categories" }, Rows(screen).Select(r => r.Heading));

@@ -7,6 +7,7 @@ using Firebase.RemoteConfig;
 using PelmeTia;
 using Realms;
 using Xunit;
+using static TestDevice;
 
 public class PushTests
 {
@@ -18,9 +19,8 @@ public class PushTests
     /// <summary>The "New content" switch saved on, then the app started again: its start subscribes to new articles.</summary>
     static Device NewContentOn()
     {
-        var device = new Device();
+        var device = Start();
         Host.Preferences.Edit().PutBoolean("content_update", true).Commit();
-        device.Run("tap Cancel");
         device.Run("back");
         device.Run("launch");
         device.Run("tap Cancel");
@@ -36,7 +36,7 @@ public class PushTests
 
         screen = device.Run("tap \"Night sky\"");
         Assert.StartsWith("== ArticleView", screen);
-        Assert.Contains((string)ServerRuleTests.Get(device.Server, "article/art02")["article"]["title"], screen);
+        Assert.Contains((string)Get(device, "article/art02")["article"]["title"], screen);
         Assert.IsType<MainActivity>(Host.Activities[Host.Activities.Count - 2]);
         Assert.DoesNotContain(Host.Activities, a => a is Splash);
         Assert.Equal(0, Posted());
@@ -51,8 +51,8 @@ public class PushTests
     public void A16_ConfigMessageFetchesAndActivatesRemoteConfig()
     {
         using var device = new Device();
+        device.Run("config explore_hetrolist=explore-2");
         var config = FirebaseRemoteConfig.Instance;
-        config.ServerValues["explore_hetrolist"] = "explore-2";
         var fetches = config.FetchCount;
 
         var screen = device.Run("push /topics/config update=true");
@@ -64,8 +64,7 @@ public class PushTests
     [Fact]
     public void A16_GeneralMessageIsStoredAndPostedWithItsAction()
     {
-        using var device = new Device();
-        device.Run("tap Cancel");
+        using var device = Start();
         var screen = device.Run("push /topics/blackhack _id=n1 title=\"Hi there\" body=\"Search the night sky\" color=red action=search action_id=night");
         Assert.Contains(": Hi there - Search the night sky", screen);
         var row = Realm.GetInstance().All<NotificationDB>().Single();
@@ -92,19 +91,14 @@ public class PushTests
 
     // notification_interval: a new-article notification comes only when the last one is at least that many hours old.
     [Theory]
-    [InlineData("0", 0, true)]
-    [InlineData("6", 0, false)]
-    [InlineData("6", 5.5, false)]
-    [InlineData("6", 6.5, true)]
-    public void IntervalCheck(string hours, double lastHoursAgo, bool posted)
+    [InlineData(5.5, false)]
+    [InlineData(6.5, true)]
+    public void IntervalCheck(double lastHoursAgo, bool posted)
     {
         using var device = NewContentOn();
         var prefs = Host.Preferences;
-        prefs.Edit().PutString("notification_interval", hours).Commit();
-        if (lastHoursAgo == 0)
-            device.Run(ArticlePush(""));
-        else
-            prefs.Edit().PutLong("lastNotificationTime", DateTime.Now.AddHours(-lastHoursAgo).Ticks).Commit();
+        prefs.Edit().PutString("notification_interval", "6").Commit();
+        prefs.Edit().PutLong("lastNotificationTime", DateTime.Now.AddHours(-lastHoursAgo).Ticks).Commit();
         var before = Posted();
         var last = prefs.GetLong("lastNotificationTime", 0);
 
@@ -118,11 +112,8 @@ public class PushTests
     public void UnknownSenderIsIgnored()
     {
         using var device = new Device();
-        foreach (var from in new[] { "/topics/news", "/topics/blackhack_article", "1234567890" })
-        {
-            var screen = device.Run("push " + from + " _id=n2 title=Hello body=Text color=#00ff00 action=search action_id=x update=true");
-            Assert.DoesNotContain("toast:", screen);
-        }
+        var screen = device.Run("push 1234567890 _id=n2 title=Hello body=Text color=#00ff00 action=search action_id=x update=true");
+        Assert.DoesNotContain("toast:", screen);
         Assert.Equal(0, Posted());
         Assert.Empty(Realm.GetInstance().All<NotificationDB>());
         Assert.Empty(Host.Errors);

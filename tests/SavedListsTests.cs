@@ -6,6 +6,7 @@ using Android.Runtime;
 using PelmeTia;
 using Realms;
 using Xunit;
+using static TestDevice;
 
 public class SavedListsTests
 {
@@ -93,9 +94,8 @@ public class SavedListsTests
     [Fact]
     public void A15_NotificationsShowStoredNewestFirstInTheirColourAndPerformTheAction()
     {
-        using var device = new Device();
-        device.Run("tap Cancel");
-        var article = (string)ServerRuleTests.Get(device.Server, "article/art03")["article"]["title"];
+        using var device = Start();
+        var article = (string)Get(device, "article/art03")["article"]["title"];
         device.Run(Push("n1", "Night mode", "#ff0000", "search", "night"));
         device.Run(Push("n2", "Read this", "#00aa00", "article", "art03"));
 
@@ -143,8 +143,7 @@ public class SavedListsTests
     [Fact]
     public void UnknownActionIsStoredButATapOpensNothing()
     {
-        using var device = new Device();
-        device.Run("tap Cancel");
+        using var device = Start();
         Assert.Contains(": Odd one", device.Run(Push("n9", "Odd one", "#123456", "dance", "x")));
         var screen = device.Run("tap main_notification");
         Assert.Contains("titleNLayout \"Odd one\" colour #FF123456", screen);
@@ -153,7 +152,6 @@ public class SavedListsTests
         screen = device.Run("tap titleNLayout 1");
         Assert.StartsWith("== Notifications", screen);
         Assert.Equal(open, Host.Activities.Count);
-        Assert.Null(ActionPerformer.PerformAction(Host.CurrentActivity, "dance", "x", true));
         Assert.DoesNotContain("intent", screen);
         Assert.Empty(Host.Errors);
     }

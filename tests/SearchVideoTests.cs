@@ -7,20 +7,14 @@ using Newtonsoft.Json.Linq;
 using PelmeTia;
 using Realms;
 using Xunit;
+using static TestDevice;
 
 public class SearchVideoTests
 {
-    static Device Start()
-    {
-        var device = new Device();
-        device.Run("tap Cancel");
-        return device;
-    }
-
     static string[] All(string screen, string id) => Regex.Matches(screen, "\n *(?:\\d+\\. )?" + id + " \"(.*)\"").Select(m => m.Groups[1].Value).ToArray();
 
     static string[] Found(Device device, string path, string key) =>
-        Enumerable.Range(1, 5).Select(p => ServerRuleTests.Get(device.Server, path + "&page=" + p)).TakeWhile(r => (bool)r["success"])
+        Enumerable.Range(1, 5).Select(p => Get(device, path + "&page=" + p)).TakeWhile(r => (bool)r["success"])
             .SelectMany(r => r[key]).Select(a => (string)a["title"]).ToArray();
 
     static string Search(Device device, string query)
@@ -113,14 +107,14 @@ public class SearchVideoTests
     public void A9_VideosListNewestPagesRefreshesAndOpens()
     {
         using var device = Start();
-        var videos = ServerRuleTests.Get(device.Server, "videos")["videos"];
+        var videos = Get(device, "videos")["videos"];
         var screen = device.Run("tap navigation_videos");
         Assert.Equal(videos.Select(x => (string)x["title"]), All(screen, "mTitle"));
         var first = videos[0];
         Assert.Contains($"duration \"{(int)first["duration"]["min"]:00}:{(int)first["duration"]["sec"]:00}\"", screen);
         Assert.StartsWith(first["author"] + " • ", All(screen, "creator")[0]);
 
-        var older = ServerRuleTests.Get(device.Server, "videos/lt/" + videos.Last()["_id"])["videos"].Select(x => (string)x["title"]);
+        var older = Get(device, "videos/lt/" + videos.Last()["_id"])["videos"].Select(x => (string)x["title"]);
         screen = device.Run("scroll recyclerview");
         Assert.Equal(videos.Select(x => (string)x["title"]).Concat(older), All(screen, "mTitle"));
 
@@ -154,8 +148,8 @@ public class SearchVideoTests
     public void A12_VideoSheetBookmarksReportsSharesOpensAndPlays()
     {
         using var device = Start();
-        var video = ServerRuleTests.Get(device.Server, "videos")["videos"][2].ToObject<Video>();
-        var url = Services.VideoUrl(video);
+        var video = Get(device, "videos")["videos"][2].ToObject<Video>();
+        var url = "https://www.youtube.com/watch?v=" + video.videoId;
         device.Run("tap navigation_videos");
 
         Assert.Contains("mark_fav \"Bookmark\"", device.Run("tap mMore 3"));

@@ -5,13 +5,13 @@ using Android.Runtime;
 using Android.Support.V7.App;
 using Firebase.Messaging;
 using Xunit;
+using static TestDevice;
 
 public class SettingsTests
 {
     static Device OpenSettings()
     {
-        var device = new Device();
-        device.Run("tap Cancel");
+        var device = Start();
         Assert.StartsWith("== Settings", device.Run("tap drawer_settings"));
         return device;
     }

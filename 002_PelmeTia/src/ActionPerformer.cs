@@ -41,10 +41,6 @@ namespace PelmeTia
                     return null;
             }
 
-            if (!(context is Android.App.Activity))
-            {
-                intent.AddFlags(ActivityFlags.NewTask);
-            }
             if (!returnIntent)
             {
                 context.StartActivity(intent);

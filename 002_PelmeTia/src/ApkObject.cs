@@ -15,7 +15,6 @@ namespace PelmeTia
         public int versioncode { get; set; }
         public string whatsnew { get; set; }
         public string cover { get; set; } = string.Empty;
-        public string packagename { get; set; }
 
         /// <summary>
         /// True when this apk is a later build than the installed one.

@@ -34,19 +34,12 @@ namespace PelmeTia
                 LoadProfile(user._id);
             }
 
-            var recent = new AuthorRecent() { Arguments = UserArgument(json) };
-            var popular = new AuthorPopular() { Arguments = UserArgument(json) };
+            var recent = new AuthorRecent() { Arguments = LaunchArticle.Argument("user", json) };
+            var popular = new AuthorPopular() { Arguments = LaunchArticle.Argument("user", json) };
             SupportFragmentManager.BeginTransaction()
                 .Replace(Resource.Id.author_recent_frame, recent)
                 .Replace(Resource.Id.author_popular_frame, popular)
                 .Commit();
-        }
-
-        static Bundle UserArgument(string json)
-        {
-            var bundle = new Bundle();
-            bundle.PutString("user", json);
-            return bundle;
         }
 
         void ShowHeader(User user)

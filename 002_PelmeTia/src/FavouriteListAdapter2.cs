@@ -7,12 +7,17 @@ using Android.OS;
 using Android.Support.V4.Content;
 using Android.Support.V7.App;
 using Android.Support.V7.Widget;
+using Android.Text;
+using Android.Text.Method;
+using Android.Text.Util;
 using Android.Views;
+using Android.Views.InputMethods;
 using Android.Widget;
 using Com.Bumptech.Glide;
 using Com.Bumptech.Glide.Request;
 using Com.Github.Ybq.SpinKit;
 using Realms;
+using Java.Util;
 using AmulyaKhare.TextDrawableLib;
 
 namespace PelmeTia

@@ -14,11 +14,13 @@ using Com.Bumptech.Glide;
 using Android.Support.Design.Widget;
 using Android.OS;
 using Android.Graphics.Drawables;
+using Android.Views.InputMethods;
 using Android.App;
 using Context = Android.Content.Context;
 using Object = Java.Lang.Object;
 using Debug = System.Diagnostics.Debug;
 using Android.Support.V7.Preferences;
+using Firebase.Analytics;
 
 namespace PelmeTia
 {

@@ -9,6 +9,7 @@ using Android.Widget;
 using SwipeRefreshLayout = Android.Support.V4.Widget.SwipeRefreshLayout;
 using Com.Bumptech.Glide;
 using Com.Bumptech.Glide.Request;
+using Com.Bumptech.Glide.Request.Transition;
 using Com.Github.Ybq.SpinKit;
 using System;
 using Debug = System.Diagnostics.Debug;

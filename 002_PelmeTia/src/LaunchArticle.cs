@@ -57,10 +57,6 @@ namespace PelmeTia
         {
             var intent = new Intent(context, screen);
             intent.PutExtra(key, json);
-            if (!(context is Android.App.Activity))
-            {
-                intent.AddFlags(ActivityFlags.NewTask);
-            }
             return intent;
         }
 
@@ -69,10 +65,13 @@ namespace PelmeTia
             context.StartActivity(IntentFor(context, screen, key, json));
         }
 
-        static Bundle Argument(string key, string json)
+        /// <summary>
+        /// A fragment's arguments: one string under its key.
+        /// </summary>
+        public static Bundle Argument(string key, string value)
         {
             var bundle = new Bundle();
-            bundle.PutString(key, json);
+            bundle.PutString(key, value);
             return bundle;
         }
     }

@@ -5,6 +5,5 @@ namespace PelmeTia
     /// </summary>
     public interface ListInterface
     {
-        int Count { get; }
     }
 }

@@ -176,22 +176,17 @@ namespace PelmeTia
             });
         }
 
-        private void OfferRating()
-        {
-            var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
-            if (RatingDue(prefs.GetBoolean("rated", false), prefs.GetInt("rate_later", 1)))
-            {
-                new RatingDialog().Show(SupportFragmentManager, "Rating Dialog");
-            }
-        }
-
         /// <summary>
         /// The rating dialog (asked for by its rate action) comes back at each start once the user
         /// chose "maybe later" (rate_later, from 1, raised by each), until "never" sets rated.
         /// </summary>
-        public static bool RatingDue(bool rated, int rateLater)
+        private void OfferRating()
         {
-            return !rated && rateLater > 1;
+            var prefs = PreferenceManager.GetDefaultSharedPreferences(this);
+            if (!prefs.GetBoolean("rated", false) && prefs.GetInt("rate_later", 1) > 1)
+            {
+                new RatingDialog().Show(SupportFragmentManager, "Rating Dialog");
+            }
         }
     }
 }

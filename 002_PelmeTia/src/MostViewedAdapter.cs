@@ -15,22 +15,16 @@ namespace PelmeTia
     /// </summary>
     public class MostViewedAdapter : RecyclerView.Adapter, View.IOnClickListener, View.IOnLongClickListener
     {
-        const int VIEW_TYPE_REST = 1;
-        const int VIEW_TYPE_LAST = 0;
-
         private AppCompatActivity context;
         private ListArticle articles;
         private Typeface tfbold;
         private Typeface tfnormal;
         Android.Graphics.Drawables.Drawable drawable;
 
-        bool cardvisible;
-
-        public MostViewedAdapter(ListArticle list, AppCompatActivity context, bool cardvisiblity = true)
+        public MostViewedAdapter(ListArticle list, AppCompatActivity context)
         {
             this.context = context;
             articles = list;
-            cardvisible = cardvisiblity;
             tfbold = Typeface.CreateFromAsset(Android.App.Application.Context.Assets, "fonts/AlegreyaSansMedium.ttf");
             tfnormal = Typeface.CreateFromAsset(Android.App.Application.Context.Assets, "fonts/AlegreyaSansLight.ttf");
             drawable = TextDrawable.InvokeBuilder().BeginConfig().FontSize(30).WithBorder(10).EndConfig().BuildRect(context.Resources.GetString(Resource.String.company_initial), new Android.Graphics.Color(ContextCompat.GetColor(context, Resource.Color.materialgrey_300)));
@@ -38,13 +32,6 @@ namespace PelmeTia
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            if (viewType == VIEW_TYPE_LAST)
-            {
-                View lastView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.Last_HListViewDesign, parent, false);
-                RelativeLayout layout = lastView.FindViewById<RelativeLayout>(Resource.Id.mlayout);
-                return new LastView(lastView) { mlayout = layout };
-            }
-
             View itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.snippet_card_feed, parent, false);
 
             CardView card = itemView.FindViewById<CardView>(Resource.Id.cardView_feed_main_snippet);
@@ -57,11 +44,6 @@ namespace PelmeTia
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            if (holder.ItemViewType == VIEW_TYPE_LAST)
-            {
-                return;
-            }
-
             ArticleCardView vholder = holder as ArticleCardView;
             Article article = articles[position];
 
@@ -76,26 +58,11 @@ namespace PelmeTia
             vholder.mCard.Tag = position;
             vholder.mCard.SetOnClickListener(this);
             vholder.mCard.SetOnLongClickListener(this);
-
-            if (!cardvisible)
-            {
-                vholder.mCard.CardElevation = 0f;
-                vholder.mCard.SetCardBackgroundColor(Android.Resource.Color.Transparent);
-            }
         }
 
         public override int ItemCount
         {
             get { return articles.Count; }
-        }
-
-        public override int GetItemViewType(int position)
-        {
-            if (position >= articles.Count)
-            {
-                return VIEW_TYPE_LAST;
-            }
-            return VIEW_TYPE_REST;
         }
 
         public void OnClick(View v)

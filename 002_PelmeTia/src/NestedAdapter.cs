@@ -4,7 +4,6 @@ using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Com.Github.Ybq.SpinKit;
 
 namespace PelmeTia
 {
@@ -106,7 +105,7 @@ namespace PelmeTia
             if (viewType == VIEW_TYPE_PROGRESS)
             {
                 itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.LayoutProgress, parent, false);
-                return new ProgressView(itemView) { progress = itemView.FindViewById<SpinKitView>(Resource.Id.progress) };
+                return new ProgressView(itemView);
             }
             if (viewType == VIEW_TYPE_CAROUSEL)
             {
@@ -165,7 +164,7 @@ namespace PelmeTia
         {
             if (item.articles != null)
             {
-                return new MostViewedAdapter(item.articles, mcontext, cardvisible);
+                return new MostViewedAdapter(item.articles, mcontext);
             }
             if (item.categories != null)
             {
@@ -175,11 +174,7 @@ namespace PelmeTia
             {
                 return new CreatorHorizontal(item.users, mcontext, cardvisible);
             }
-            if (item.videos != null)
-            {
-                return new VideoListAdapter(item.videos, mcontext, cardvisible);
-            }
-            return new MostViewedAdapter(new ListArticle(), mcontext, cardvisible);
+            return new VideoListAdapter(item.videos, mcontext, cardvisible);
         }
 
         private static void SetText(TextView view, string text)
@@ -190,8 +185,6 @@ namespace PelmeTia
 
         public class ProgressView : RecyclerView.ViewHolder
         {
-            public SpinKitView progress { get; set; }
-
             public ProgressView(View view) : base(view)
             {
             }

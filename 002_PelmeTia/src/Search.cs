@@ -41,8 +41,8 @@ namespace PelmeTia
         {
             if (searchArticle == null)
             {
-                searchArticle = new SearchArticle() { Arguments = QueryArgument(query) };
-                searchVideo = new SearchVideo() { Arguments = QueryArgument(query) };
+                searchArticle = new SearchArticle() { Arguments = LaunchArticle.Argument("query", query) };
+                searchVideo = new SearchVideo() { Arguments = LaunchArticle.Argument("query", query) };
                 SupportFragmentManager.BeginTransaction()
                     .Replace(Resource.Id.search_article_frame, searchArticle)
                     .Replace(Resource.Id.search_video_frame, searchVideo)
@@ -53,13 +53,6 @@ namespace PelmeTia
                 searchArticle.ReSearch(query);
                 searchVideo.ReSearch(query);
             }
-        }
-
-        static Bundle QueryArgument(string query)
-        {
-            var bundle = new Bundle();
-            bundle.PutString("query", query);
-            return bundle;
         }
     }
 }

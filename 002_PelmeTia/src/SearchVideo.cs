@@ -9,6 +9,7 @@ using Android.Content;
 using Android.Gms.Tasks;
 using Android.Util;
 using Android.Support.V7.App;
+using Firebase.Analytics;
 using System;
 using Android.Support.Design.Widget;
 using Android.Support.V4.View;

@@ -8,26 +8,13 @@ namespace PelmeTia
     public static class Services
     {
         const string TAG = "Services";
-        static readonly object sync = new object();
-        static Api api;
-        static string apiBaseUrl;
 
         /// <summary>
-        /// The one client of the content server, on the base address of the api_base_url setting
-        /// (made again only when the setting has changed).
+        /// A client of the content server, on the base address of the api_base_url setting.
         /// </summary>
         public static Api GetApiService()
         {
-            string baseUrl = BaseUrl();
-            lock (sync)
-            {
-                if (api == null || baseUrl != apiBaseUrl)
-                {
-                    api = RestService.For<Api>(baseUrl);
-                    apiBaseUrl = baseUrl;
-                }
-                return api;
-            }
+            return RestService.For<Api>(BaseUrl());
         }
 
         static string BaseUrl()

@@ -19,12 +19,7 @@ namespace PelmeTia
                     carousel.viewtype = "carousel";
                     return carousel;
                 case "mostviewed":
-                    int days;
-                    if (!int.TryParse(task_key, out days))
-                    {
-                        days = 7;
-                    }
-                    return await api.GetMostViewed(days);
+                    return await api.GetMostViewed(int.Parse(task_key));
                 case "category_articles":
                     return await api.GetArticleByCategory(task_key);
                 case "categories":

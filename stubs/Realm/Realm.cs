@@ -67,6 +67,7 @@ namespace Realms
             }
         }
 
+        /// <summary>Stores a new object; another with the same primary key throws (the app adds with update: false).</summary>
         public T Add<T>(T obj, bool update = false) where T : RealmObject
         {
             if (obj == null)
@@ -82,35 +83,10 @@ namespace Realms
                     return obj; // already stored
                 }
                 var key = KeyOf(obj.GetType());
-                if (key == null)
+                object value = key.GetValue(obj);
+                if (table.Exists(o => Equals(key.GetValue(o), value)))
                 {
-                    if (update)
-                    {
-                        throw new ArgumentException($"Class '{obj.GetType().Name}' does not have a primary key, so update: true cannot be used.");
-                    }
-                }
-                else
-                {
-                    object value = key.GetValue(obj);
-                    int index = table.FindIndex(o => Equals(key.GetValue(o), value));
-                    if (index >= 0)
-                    {
-                        if (!update)
-                        {
-                            throw new InvalidOperationException($"Attempting to create an object of type '{obj.GetType().Name}' with an existing primary key value '{value}'.");
-                        }
-                        var old = table[index];
-                        table[index] = obj;
-                        transaction.Undo.Add(() =>
-                        {
-                            int i = IndexOf(table, obj);
-                            if (i >= 0)
-                            {
-                                table[i] = old;
-                            }
-                        });
-                        return obj;
-                    }
+                    throw new InvalidOperationException($"Attempting to create an object of type '{obj.GetType().Name}' with an existing primary key value '{value}'.");
                 }
                 table.Add(obj);
                 transaction.Undo.Add(() =>

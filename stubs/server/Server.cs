@@ -170,8 +170,6 @@ namespace ContentServer
                         res = Post(seg.Skip(2).ToArray(), body, ref status);
                     }
                 }
-                else if (req.HttpMethod == "GET" && seg.Length == 4 && seg[0] == "api" && seg[1] == "stats" && seg[2] == "user")
-                    res = Stats(seg[3]);
                 if (res == null)
                 {
                     status = 404;
@@ -309,10 +307,9 @@ namespace ContentServer
                     return ArticleList(articles.Where(a => (DateTime)a["date"] >= since).OrderByDescending(a => (long)a["views"]).Take(PageSize),
                         false, "No articles found in the last " + days + " days", "Most viewed in the last " + days + " days");
                 case ["categories"]:
-                case ["categories", "featured"]:
                     var section = q("section") ?? "articles";
-                    var cats = categories.Where(c => (string)c["section"] == section && (s.Length == 1 || (bool)c["featured"]));
-                    return Master("categories", cats.Select(Cat), "No categories found", "categories", s.Length == 1 ? "Categories" : "Featured categories");
+                    var cats = categories.Where(c => (string)c["section"] == section);
+                    return Master("categories", cats.Select(Cat), "No categories found", "categories", "Categories");
                 case ["category", _]:
                 case ["category", _, "gt" or "lt", _]:
                     if (!categoryById.TryGetValue(s[1], out var cat))
@@ -357,10 +354,8 @@ namespace ContentServer
                         page == 1 ? "No result found" : "No more results", "Results for " + vq);
                 case ["videos", "gt" or "lt", var id]:
                     return Around(videos, vidRank, s[1], id, VideoList, "videos");
-                case ["apk", "check"]:
-                    return Apk(a => (bool)a["pro"] == Bool(q("pro")));
                 case ["apk", "check", var pkg]:
-                    return Apk(a => (string)a["packagename"] == pkg);
+                    return Apk(pkg);
                 case ["apps"]:
                     var apps = Ok(data["apps"].Count() + " apps");
                     apps["apps"] = data["apps"].DeepClone();
@@ -369,9 +364,9 @@ namespace ContentServer
             return null;
         }
 
-        JObject Apk(Func<JObject, bool> match)
+        JObject Apk(string package)
         {
-            var apk = data["apks"].Cast<JObject>().FirstOrDefault(match);
+            var apk = data["apks"].Cast<JObject>().FirstOrDefault(a => (string)a["packagename"] == package);
             if (apk == null)
                 return Fail("No update information");
             var o = Ok("Latest version " + apk["versionname"]);
@@ -381,21 +376,6 @@ namespace ContentServer
                 ["versioncode"] = apk["versioncode"].DeepClone(),
                 ["whatsnew"] = apk["whatsnew"].DeepClone(),
                 ["cover"] = apk["cover"].DeepClone(),
-                ["packagename"] = apk["packagename"].DeepClone(),
-            };
-            return o;
-        }
-
-        JObject Stats(string uid)
-        {
-            if (!userById.TryGetValue(uid, out var user))
-                return Fail("Author not found");
-            var o = Ok("Stats found");
-            o["score"] = new JObject
-            {
-                ["_id"] = uid,
-                ["posts"] = (double)articles.Count(a => (string)a["author"] == uid),
-                ["views"] = (double)ViewsOf(user),
             };
             return o;
         }

@@ -44,8 +44,6 @@ namespace Java.Lang
             return GetObject<T>(handle, transfer);
         }
 
-        public T JavaCast<T>() where T : class => this as T;
-
         public override string ToString() => JNIEnv.ToJava(Handle) is object j && !ReferenceEquals(j, this) ? j.ToString() : base.ToString();
 
         public void Dispose()

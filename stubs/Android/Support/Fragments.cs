@@ -32,7 +32,6 @@ namespace Android.Support.V4.App
         public Context Context => Activity;
         public Bundle Arguments { get; set; }
         public View View { get; private set; }
-        public bool IsAdded => Activity != null;
         internal int Container;
         internal string Tag;
 

@@ -47,8 +47,6 @@ namespace Android.Support.V7.Widget
             RequestItemLayout();
         }
 
-        public LayoutManager GetLayoutManager() => layout;
-
         public void SetLayoutManager(LayoutManager value)
         {
             if (layout != null)

@@ -53,3 +53,7 @@ namespace Drarorio.SmileRatingLib {
 		}
 	}
 }
+
+// The Java package com.drarorio.smilerating.utils: BaseRatingInvoker names it; nothing in it is bound.
+namespace Drarorio.SmileRatingLib.Utils {
+}

@@ -1,3 +1,4 @@
+using Drarorio.SmileRatingLib.Utils;
 using Java.Lang;
 using System;
 using Object = Java.Lang.Object;

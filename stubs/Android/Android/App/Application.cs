@@ -22,13 +22,5 @@ namespace Android.App
         public virtual void OnCreate()
         {
         }
-
-        /// <summary>Creates a service of the app as the host does when it is first needed (OnCreate called).</summary>
-        public static Service Create(Type type)
-        {
-            var service = (Service)Activator.CreateInstance(type, true);
-            service.OnCreate();
-            return service;
-        }
     }
 }

@@ -81,12 +81,6 @@ namespace Android.App
                 Host.Notifications[id] = notification;
             Host.Show(notification);
         }
-
-        public void Cancel(int id)
-        {
-            lock (Host.Notifications)
-                Host.Notifications.Remove(id);
-        }
     }
 
     public sealed class PendingIntent : Java.Lang.Object
@@ -94,8 +88,6 @@ namespace Android.App
         PendingIntent(Intent[] intents) => Intents = intents;
 
         public Intent[] Intents { get; }
-
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(new[] { intent });
 
         public static PendingIntent GetActivities(Context context, int requestCode, Intent[] intents, PendingIntentFlags flags) => new PendingIntent(intents);
 

@@ -199,8 +199,6 @@ namespace Android.Runtime
 
         internal static string StringRes(int id) => Strings.TryGetValue(Known(id, "string").Name, out var s) ? Value(s) : throw new NotFound("String resource ID #0x" + id.ToString("x"));
 
-        internal static string[] ArrayRes(int id) => StringArrays.TryGetValue(Known(id, "array").Name, out var a) ? a.Select(Value).ToArray() : throw new NotFound("Array resource ID #0x" + id.ToString("x"));
-
         internal static int ColorRes(int id)
         {
             if (id == Android.Resource.Color.Transparent)

@@ -51,11 +51,12 @@ namespace Android.Runtime
             }
         }
 
+        /// <summary>Binds a managed peer to a handle; the first keeps it (a wrapper made later over the handle, an Invoker, does not take it over).</summary>
         internal static void Bind(IntPtr handle, Java.Lang.Object peer)
         {
             lock (gate)
                 if (table.TryGetValue(handle, out var e))
-                    e.Peer = peer;
+                    e.Peer ??= peer;
         }
 
         /// <summary>The Java object behind a handle.</summary>
@@ -323,18 +324,6 @@ namespace Android.Runtime
             'F' => BitConverter.Int32BitsToSingle((int)raw),
             'D' => BitConverter.Int64BitsToDouble(raw),
             _ => ToJava(new IntPtr(raw)),
-        };
-
-        internal static long Pack(object value) => value switch
-        {
-            null => 0,
-            bool b => b ? 1 : 0,
-            int i => i,
-            long l => l,
-            float f => BitConverter.SingleToInt32Bits(f),
-            double d => BitConverter.DoubleToInt64Bits(d),
-            Enum e => System.Convert.ToInt64(e),
-            _ => (long)ToHandle(value),
         };
 
         // --- references, strings and classes ----------------------------------------------------

@@ -24,24 +24,12 @@ namespace Android.Support.Design.Widget
         }
 
         public View View { get; }
-        public string Text { get; private set; }
-        public int Duration { get; private set; }
+        public string Text { get; }
+        public int Duration { get; }
         public string ActionText { get; private set; }
         public bool IsShown { get; private set; }
 
         public static Snackbar Make(View view, string text, int duration) => new Snackbar(view, text, duration);
-
-        public Snackbar SetText(string text)
-        {
-            Text = text;
-            return this;
-        }
-
-        public Snackbar SetDuration(int duration)
-        {
-            Duration = duration;
-            return this;
-        }
 
         public Snackbar SetAction(string text, View.IOnClickListener listener)
         {

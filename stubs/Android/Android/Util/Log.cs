@@ -16,7 +16,6 @@ namespace Android.Util
 
         public static int Debug(string tag, string msg) => Write('D', tag, msg);
         public static int Info(string tag, string msg) => Write('I', tag, msg);
-        public static int Error(string tag, string msg) => Write('E', tag, msg);
     }
 
     /// <summary>Screen metrics; Density is a field, as the Java replacements read it.</summary>

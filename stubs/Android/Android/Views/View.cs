@@ -147,8 +147,6 @@ namespace Android.Views
 
         public float GetX() => x;
         public float GetY() => y;
-        public float RawX => x;
-        public float RawY => y;
     }
 }
 

@@ -1,6 +1,5 @@
 /*
- * Stand-in of Android.Content.Res.Resources (Mono.Android): the app's strings, string arrays and
- * colours from Resources/values/*.xml, drawables as blank bitmaps of their image file's size,
+ * Stand-in of Android.Content.Res.Resources (Mono.Android): the app's strings and colours from Resources/values/*.xml, drawables as blank bitmaps of their image file's size,
  * display metrics - by id through the app's Resource class.
  */
 using System.IO;
@@ -21,8 +20,6 @@ namespace Android.Content.Res
 
         /// <summary>The id of a resource by name and kind ("string", ...); 0 when none.</summary>
         public int GetIdentifier(string name, string defType, string defPackage) => Host.ResourceId(defType, name);
-
-        public string[] GetStringArray(int id) => Host.ArrayRes(id);
 
         public int GetColor(int id) => Host.ColorRes(id);
 

@@ -1,10 +1,9 @@
 /*
  * Stands in for the Java library class com.drarorio.smilerating.BaseRating, the abstract base of
  * the rating view: the smiley constants, the view's context and what it reads of the app's
- * resources through it (strings by id or name, screen density) where the host has them.
+ * resources through it (strings by id or name, screen density).
  */
 using Android.Content;
-using Microsoft.CSharp.RuntimeBinder;
 
 namespace com.drarorio.smilerating
 {
@@ -24,31 +23,17 @@ namespace com.drarorio.smilerating
             this.context = context;
         }
 
-        /// <summary>Reads getResources() where the host's Context has what is read; otherwise the default.</summary>
-        T fromResources<T>(System.Func<dynamic, T> read, T otherwise)
-        {
-            try
-            {
-                var resources = ((dynamic)context)?.Resources;
-                return resources == null ? otherwise : read(resources);
-            }
-            catch (RuntimeBinderException)
-            {
-                return otherwise;
-            }
-        }
-
         /// <summary>getResources().getString(resId).</summary>
-        protected string getString(int resId) => fromResources<string>(r => r.GetString(resId), null);
+        protected string getString(int resId) => context.Resources.GetString(resId);
 
         /// <summary>The app's string of that name (the library's R.string, merged into the app's resources); null when none.</summary>
-        protected string getString(string name) => fromResources<string>(r =>
+        protected string getString(string name)
         {
-            int id = r.GetIdentifier(name, "string", null);
-            return id == 0 ? null : r.GetString(id);
-        }, null);
+            int id = context.Resources.GetIdentifier(name, "string", null);
+            return id == 0 ? null : context.Resources.GetString(id);
+        }
 
-        /// <summary>getResources().getDisplayMetrics().density; 1 where the host has none.</summary>
-        protected float getDensity() => fromResources<float>(r => r.DisplayMetrics.Density, 1f);
+        /// <summary>getResources().getDisplayMetrics().density.</summary>
+        protected float getDensity() => context.Resources.DisplayMetrics.Density;
     }
 }
