@@ -137,6 +137,13 @@ public class ArticleTests
         Assert.Contains("intent: android.intent.action.VIEW " + url, device.Run("tap openinbrowser"));
         device.Run("tap showMore 2");
         Assert.Contains("article_view_title \"" + second["title"] + "\"", device.Run("tap view_full"));
+
+        // a long tap on an article card opens its sheet only
+        device.Run("back");
+        device.Run("tap authorImage 1");
+        var screen = device.Run("longtap title 1");
+        Assert.StartsWith("== AuthorProfile", screen);
+        Assert.Contains("== bottom sheet (ItemBottomSheet) ==", screen);
     }
 
     [Theory]
@@ -166,15 +173,55 @@ public class ArticleTests
         Assert.Equal(before, device.Run("refresh swipeRefreshLayout"));
     }
 
-    [Fact]
-    public void ReportWithoutAChoiceSendsNothing()
+    [Theory]
+    [InlineData("tap showMore 1")]
+    [InlineData("tap navigation_videos|tap mMore 1")]
+    public void ReportWithoutAChoiceSendsNothing(string sheet)
     {
         using var device = Start();
-        device.Run("tap showMore 1");
+        foreach (var command in sheet.Split('|'))
+            device.Run(command);
         device.Run("tap report");
         var screen = device.Run("tap Report");
         Assert.Empty(device.Server.Reports);
         Assert.DoesNotContain("toast:", screen);
         Assert.DoesNotContain("Report post", screen);
+        Assert.Empty(Android.Runtime.Host.Errors);
+    }
+
+    [Fact]
+    public void APageOfOnlyHiddenCriticalArticlesAddsNothing()
+    {
+        using var device = Start(Data("critical", d =>
+        {
+            var newest = d["articles"].OrderBy(a => (double)a["agoDays"]).ThenByDescending(a => (string)a["_id"], System.StringComparer.Ordinal).ToList();
+            for (int i = 0; i < 20; i++)
+                newest[i]["critical"] = i >= 10;
+        }));
+        Config(device, "hide_critical", "true");
+        var page1 = Shown(device.Run("tap navigation_latest"));
+        Assert.Equal(10, page1.Count);
+        Assert.Equal(page1, Shown(device.Run("scroll recyclerView")));
+        Assert.Empty(Android.Runtime.Host.Errors);
+    }
+
+    // The user leaves a screen while its list still loads: the late answer finds the screen gone.
+    [Theory]
+    [InlineData("screen", "refresh swipeRefreshLayout")]                                       // Latest, newer articles
+    [InlineData("screen", "scroll recyclerView")]                                              // Latest, the next page
+    [InlineData("tap navigation_explore", "refresh swipeRefreshLayout")]
+    [InlineData("tap navigation_popular", "refresh swipeRefreshLayout")]
+    [InlineData("tap navigation_creators", "refresh swipeRefreshLayout")]
+    [InlineData("tap navigation_videos", "refresh swiperefresh")]
+    [InlineData("tap authorImage 1", "refresh swipeRefreshLayout; refresh content_swipe_refresh")] // recent and popular
+    [InlineData("tap navigation_explore|tap \"Technology\"", "refresh swipeRefreshLayout")]
+    [InlineData("tap main_search", "type search_edittext in; tap search_button")]            // articles and videos
+    public void LeavingAScreenWhileItLoadsDoesNotCrash(string open, string start)
+    {
+        using var device = Start();
+        var screen = open.Split('|').Aggregate("", (_, command) => device.Run(command));
+        Assert.DoesNotContain("? ", screen);
+        Assert.DoesNotContain("? ", device.Run(start + "; back"));
+        Assert.Empty(Android.Runtime.Host.Errors);
     }
 }

@@ -99,6 +99,14 @@ public class ExploreTests
     }
 
     [Fact]
+    public void Rule_ARefreshWhileTheListLoadsShowsEachRowOnce()
+    {
+        using var device = Start();
+        var headings = Rows(device.Run("tap navigation_explore")).Select(r => r.Heading);
+        Assert.Equal(headings, Rows(device.Run("refresh swipeRefreshLayout; refresh swipeRefreshLayout")).Select(r => r.Heading));
+    }
+
+    [Fact]
     public void Rule_ListItemOverridesHeadingSubheadingActionAndViewType()
     {
         using var device = Start(Data("overrides", List("rules",

@@ -65,7 +65,8 @@ public class PushTests
     public void A16_GeneralMessageIsStoredAndPostedWithItsAction()
     {
         using var device = Start();
-        var screen = device.Run("push /topics/blackhack _id=n1 title=\"Hi there\" body=\"Search the night sky\" color=red action=search action_id=night");
+        var push = "push /topics/blackhack _id=n1 title=\"Hi there\" body=\"Search the night sky\" color=red action=search action_id=night";
+        var screen = device.Run(push);
         Assert.Contains(": Hi there - Search the night sky", screen);
         var row = Realm.GetInstance().All<NotificationDB>().Single();
         Assert.Equal(("n1", "Hi there", "Search the night sky", "red", "search", "night"), (row._id, row.title, row.body, row.color, row.action, row.action_id));
@@ -75,6 +76,9 @@ public class PushTests
         Assert.Contains("search_edittext [edit \"night\"]", screen);
         device.Run("back");
         Assert.Contains("titleNLayout \"Hi there\" colour #FFFF0000", device.Run("tap main_notification"));
+
+        device.Run(push);   // delivered again
+        Assert.Single(Realm.GetInstance().All<NotificationDB>());
         Assert.Empty(Host.Errors);
     }
 

@@ -49,15 +49,21 @@ public class SavedListsTests
         Assert.Single(Regex.Matches(screen, "playIndicator"));
         Assert.True(screen.IndexOf("playIndicator") < screen.IndexOf(video));
 
+        // what opens carries the saved description
+        string Opened(string key) => (string)Newtonsoft.Json.Linq.JObject.Parse(Host.CurrentActivity.Intent.GetStringExtra(key))["description"];
+        var saved = Realm.GetInstance().All<Favorite>().ToDictionary(f => f.contentType ?? "article", f => f.description);
         Assert.StartsWith("== VideoPlayer", device.Run("tap topic 1"));
         Assert.Contains("\"vid03\"", Host.CurrentActivity.Intent.GetStringExtra("video"));
+        Assert.Equal(saved["video"], Opened("video"));
         device.Run("back");
         Assert.Contains("article_view_title \"" + article + "\"", device.Run("tap topic 2"));
+        Assert.Equal(saved["article"], Opened("article"));
         device.Run("back");
 
         screen = device.Run("tap timeSlapsed 2");
         Assert.Contains("== popup menu ==", screen);
         Assert.Contains("article_view_title \"" + article + "\"", device.Run("tap \"Open\""));
+        Assert.Equal(saved["article"], Opened("article"));
         device.Run("back");
         device.Run("tap timeSlapsed 2");
         screen = device.Run("tap \"Remove\"");

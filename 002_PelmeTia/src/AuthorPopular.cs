@@ -71,7 +71,7 @@ namespace PelmeTia
                 try
                 {
                     MasterObject data = await api.GetArticlesByAuthorPopular(user._id);
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (data.success)
                         {
@@ -98,11 +98,11 @@ namespace PelmeTia
                 catch (Exception e)
                 {
                     Log.Debug("Recent", "Some error");
-                    Activity.RunOnUiThread(() => { Toast.MakeText(Activity, e.Message, ToastLength.Long).Show(); });
+                    Activity?.RunOnUiThread(() => { Toast.MakeText(Activity, e.Message, ToastLength.Long).Show(); });
                 }
                 finally
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         progressBar.Visibility = ViewStates.Gone;
                     });

@@ -64,7 +64,7 @@ namespace PelmeTia
              {
                  try {
                      var data = await api.GetArticlesByAuthor (user._id, 1, false);
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          if (data.success) {
                              mArticles = data.articles;
                              LinearLayoutManager layoutManager = new LinearLayoutManager (Activity, LinearLayoutManager.Vertical, false);
@@ -85,11 +85,11 @@ namespace PelmeTia
                      });
                  } catch (Exception e1) {
                      Log.Debug ("Recent", "Some error");
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          Toast.MakeText (Activity, e1.Message, ToastLength.Long).Show ();
                      });
                  } finally {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          progressBar.Visibility = ViewStates.Gone;
                      });
                  }
@@ -106,12 +106,12 @@ namespace PelmeTia
                 Snackbar.Make (mLayout, "No more Data", Snackbar.LengthLong).Show ();
                 return;
             }
+            loadingmore = true;
             ThreadPool.QueueUserWorkItem (async (o) =>
              {
-                 loadingmore = true;
                  try {
                      var data = await api.GetArticlesByAuthorLT (user._id, mArticles [mArticles.Count - 2]._id, false);
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          if (data.success) {
                              adapter.addItems (data.articles);
                              if (data.articles.Count < 10) {
@@ -124,12 +124,12 @@ namespace PelmeTia
                          }
                      });
                  } catch (Exception e2) {
-                     this.Activity.RunOnUiThread (() => {
+                     this.Activity?.RunOnUiThread (() => {
                          Log.Debug ("Latest", e2.Message);
                          Toast.MakeText (Activity, e2.Message, ToastLength.Long).Show ();
                      });
                  } finally {
-                     loadingmore = false;
+                     Activity?.RunOnUiThread (() => loadingmore = false);
                  }
              });
         }
@@ -151,18 +151,18 @@ namespace PelmeTia
              {
                  try {
                      var data = await api.GetArticlesByAuthorGT (user._id, mArticles [0]._id, false);
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          if (data.success) {
                              adapter.InsertItems (data.articles, 0);
                              recyclerView.SmoothScrollToPosition (0);
                          }
                      });
                  } catch (Exception e1) {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          Toast.MakeText (Activity, e1.Message, ToastLength.Long).Show ();
                      });
                  } finally {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          swipeRefreshLayout.Refreshing = false;
                      });
                  }

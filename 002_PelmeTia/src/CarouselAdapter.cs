@@ -72,7 +72,7 @@ namespace PelmeTia
         {
             get
             {
-                return 5000;
+                return RealCount == 0 ? 0 : 5000;
             }
         }
         

@@ -67,7 +67,7 @@ namespace PelmeTia
              {
                  try {
                      var data = await api.GetArticleByCategory (category._id, 1, firebaseRemoteConfig.GetBoolean ("list_load_author"));
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          if (data.success) {
                              mArticles = data.articles;
                              LinearLayoutManager layoutManager = new LinearLayoutManager (Activity, LinearLayoutManager.Vertical, false);
@@ -88,11 +88,11 @@ namespace PelmeTia
                      });
                  } catch (Exception e1) {
                      Log.Debug ("Recent", "Some error");
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          Toast.MakeText (Activity, e1.Message, ToastLength.Long).Show ();
                      });
                  } finally {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          progressBar.Visibility = ViewStates.Gone;
                      });
                  }
@@ -110,12 +110,12 @@ namespace PelmeTia
                 Snackbar.Make (mLayout, "No more Data", Snackbar.LengthLong).Show ();
                 return;
             }
+            loadingmore = true;
             ThreadPool.QueueUserWorkItem (async (o) =>
              {
-                 loadingmore = true;
                  try {
                      var data = await api.GetArticleByCategoryLT (category._id, mArticles [mArticles.Count - 2]._id, firebaseRemoteConfig.GetBoolean ("list_load_author"));
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          if (data.success) {
                              adapter.addItems (data.articles);
                              if (data.articles.Count < 10) {
@@ -128,12 +128,12 @@ namespace PelmeTia
                          }
                      });
                  } catch (Exception e2) {
-                     this.Activity.RunOnUiThread (() => {
+                     this.Activity?.RunOnUiThread (() => {
                          Log.Debug ("Latest", e2.Message);
                          Toast.MakeText (Activity, e2.Message, ToastLength.Long).Show ();
                      });
                  } finally {
-                     loadingmore = false;
+                     Activity?.RunOnUiThread (() => loadingmore = false);
                  }
              });
         }
@@ -156,18 +156,18 @@ namespace PelmeTia
              {
                  try {
                      var data = await api.GetArticleByCategoryGT (category._id, mArticles [0]._id, firebaseRemoteConfig.GetBoolean ("list_load_author"));
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          if (data.success) {
                              adapter.InsertItems (data.articles, 0);
                              recyclerView.SmoothScrollToPosition (0);
                          }
                      });
                  } catch (Exception e1) {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          Toast.MakeText (Activity, e1.Message, ToastLength.Long).Show ();
                      });
                  } finally {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          swipeRefreshLayout.Refreshing=false;
                      });
                  }

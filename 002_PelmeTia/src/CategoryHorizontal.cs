@@ -88,7 +88,7 @@ namespace PelmeTia
                 if (!cardvisible)
                 {
                     vholder.mCard.CardElevation = 0f;
-                    vholder.mCard.SetCardBackgroundColor(Android.Resource.Color.Transparent);
+                    vholder.mCard.SetCardBackgroundColor(Color.Transparent);
                 }
             }
 

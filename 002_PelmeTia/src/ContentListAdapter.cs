@@ -168,6 +168,10 @@ namespace PelmeTia
                     {
                         vholder.divider.Visibility = ViewStates.Visible;
                     }
+                    else
+                    {
+                        vholder.divider.Visibility = ViewStates.Gone;
+                    }
                 }
             }
             else if (holder.ItemViewType == VIEW_TYPE_REST_AUTHOR)
@@ -193,6 +197,10 @@ namespace PelmeTia
                 if (position < ItemCount - 1)
                 {
                     vholder.divider.Visibility = ViewStates.Visible;
+                }
+                else
+                {
+                    vholder.divider.Visibility = ViewStates.Gone;
                 }
 
                 vholder.title.SetTypeface(tfbold, TypefaceStyle.Normal);
@@ -228,7 +236,7 @@ namespace PelmeTia
         public void addItems(System.Collections.Generic.List<Article> additionalItems)
         {
             mArticles.AddRange(additionalItems);
-            var pos = mArticles.IndexOf(additionalItems[0]);
+            var pos = mArticles.Count - additionalItems.Count;
             NotifyItemRangeInserted(pos, additionalItems.Count);
             SetShowProgress = true;
         }
@@ -237,6 +245,7 @@ namespace PelmeTia
         {
             mArticles.InsertRange(position, additionItems);
             NotifyItemRangeInserted(position, additionItems.Count);
+            NotifyItemRangeChanged(position + additionItems.Count, mArticles.Count - position - additionItems.Count);
         }
 
         public void HideProgressAndAddItem(Article newobject)
@@ -333,7 +342,7 @@ namespace PelmeTia
         public bool OnLongClick(View v)
         {
             LaunchArticle.ShowArticleBottomSheet(article, activity.SupportFragmentManager);
-            return false;
+            return true;
         }
     }
 

@@ -66,7 +66,7 @@ namespace PelmeTia
                     try
                     {
                         var fetchedUsers = await api.GetAuthors(1);
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             if (fetchedUsers.success)
                             {
@@ -88,7 +88,7 @@ namespace PelmeTia
                     catch (Exception e)
                     {
                         Log.Debug("Recent", "Some error");
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             Toast.MakeText(Activity, e.Message, ToastLength.Long).Show();
                         });
@@ -97,7 +97,7 @@ namespace PelmeTia
                 }
                 finally
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         progressBar.Visibility = ViewStates.Gone;
                     });

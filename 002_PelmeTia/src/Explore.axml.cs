@@ -88,7 +88,9 @@ namespace PelmeTia
             recyclerView.SetLayoutManager(layoutManager);
 
 
-            adapter = new NestedAdapter(list, Activity as AppCompatActivity, true);
+            // each load fills its own list through its own adapter, so a refresh leaves out what an earlier load still brings
+            list = new List<MasterObject>();
+            var adapter = this.adapter = new NestedAdapter(list, Activity as AppCompatActivity, true);
             recyclerView.SetAdapter(adapter);
             adapter.SetShowProgress = false;
             list.Clear();
@@ -129,7 +131,7 @@ namespace PelmeTia
                                 {
                                     task.viewtype = item.viewtype;
                                 }
-                                Activity.RunOnUiThread(() =>
+                                Activity?.RunOnUiThread(() =>
                                 {
                                     adapter.AddItem(task);
                                     if (item._id == hetroList.items[0]._id)
@@ -140,7 +142,7 @@ namespace PelmeTia
                                 });
                             }
                         }
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             adapter.SetShowProgress = false;
                         });
@@ -148,7 +150,7 @@ namespace PelmeTia
                 }
                 catch (System.Exception e)
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         Toast.MakeText(View.Context, "Failed : " + e.Message, ToastLength.Short).Show();
                         Log.Debug("Explore Failure", e.StackTrace);
@@ -156,7 +158,7 @@ namespace PelmeTia
                 }
 
 
-                Activity.RunOnUiThread(() =>
+                Activity?.RunOnUiThread(() =>
                 {
                     progress.Visibility = ViewStates.Gone;
                 });

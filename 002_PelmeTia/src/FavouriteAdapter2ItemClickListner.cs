@@ -36,7 +36,7 @@ namespace PelmeTia
                         videoId = article.videoId,
                         title = article.title,
                         thumbnail = article.thumbnail,
-                        description = article.thumbnail,
+                        description = article.description,
                         source = article.source
                     };
                     String Json_Data = JsonConvert.SerializeObject(Vid);
@@ -49,7 +49,7 @@ namespace PelmeTia
                         _id = article._id,
                         title = article.title,
                         thumbnail = article.thumbnail,
-                        description = article.thumbnail
+                        description = article.description
                     };
 
                     String Json_Data = JsonConvert.SerializeObject(a);
@@ -91,7 +91,7 @@ namespace PelmeTia
                         videoId = article.videoId,
                         title = article.title,
                         thumbnail = article.thumbnail,
-                        description = article.thumbnail,
+                        description = article.description,
                         source = article.source
                     };
                     String Json_Data = JsonConvert.SerializeObject(Vid);
@@ -104,7 +104,7 @@ namespace PelmeTia
                         _id = article._id,
                         title = article.title,
                         thumbnail = article.thumbnail,
-                        description = article.thumbnail
+                        description = article.description
                     };
 
                     String Json_Data = JsonConvert.SerializeObject(a);
@@ -113,7 +113,7 @@ namespace PelmeTia
             }
             else if (id == Resource.Id.remove_item)
             {
-                adapter.RemoveItem(article,this.position);
+                adapter.RemoveItem(article, holder.AdapterPosition);
             }
 
             return false;

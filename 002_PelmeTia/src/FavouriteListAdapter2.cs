@@ -89,7 +89,7 @@ namespace PelmeTia
             }
             else if (holder.ItemViewType == VIEW_TYPE_REST)
             {
-                int reverseposition = ItemCount - position - 1;
+                int reverseposition = mArticles.Count() - position - 1;
                 Favorite article = mArticles.ElementAt(reverseposition);
                 RestItemView myholder = holder as RestItemView;
                 myholder.title.Text = (article.title);

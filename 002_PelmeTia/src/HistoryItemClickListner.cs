@@ -33,7 +33,7 @@ namespace PelmeTia
                     _id = article._id,
                     title = article.title,
                     thumbnail = article.thumbnail,
-                    description = article.thumbnail
+                    description = article.description
                 };
 
                 String Json_Data = JsonConvert.SerializeObject(a);
@@ -64,7 +64,7 @@ namespace PelmeTia
                     _id = article._id,
                     title = article.title,
                     thumbnail = article.thumbnail,
-                    description = article.thumbnail
+                    description = article.description
                 };
 
                 String Json_Data = JsonConvert.SerializeObject(a);
@@ -72,7 +72,7 @@ namespace PelmeTia
             }
             else if (id == Resource.Id.remove_item)
             {
-                adapter.RemoveItem(article,this.position);
+                adapter.RemoveItem(article, holder.AdapterPosition);
             }
 
             return false;

@@ -86,7 +86,7 @@ namespace PelmeTia
             }
             else if (holder.ItemViewType == VIEW_TYPE_REST)
             {
-                int reverseposition = ItemCount - position - 1;
+                int reverseposition = mArticles.Count() - position - 1;
                 HistoryDB article = mArticles.ElementAt(reverseposition);
                 RestItemView myholder = holder as RestItemView;
                 myholder.title.Text = (article.title);

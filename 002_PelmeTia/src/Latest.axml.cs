@@ -71,7 +71,7 @@ namespace PelmeTia
                     try
                     {
                         var fetchedArticles = await api.GetArticles(1,firebaseRemoteConfig.GetBoolean("list_load_author"));
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             if (fetchedArticles.success)
                             {
@@ -102,7 +102,7 @@ namespace PelmeTia
                     catch (Exception e)
                     {
                         Log.Debug("Recent", "Some error");
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             Toast.MakeText(Activity, e.Message, ToastLength.Long).Show();
                         });
@@ -111,7 +111,7 @@ namespace PelmeTia
                 }
                 finally
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         progressBar.Visibility = ViewStates.Gone;
                     });
@@ -138,15 +138,15 @@ namespace PelmeTia
                 Snackbar.Make(mLayout, "No more Data", Snackbar.LengthLong).Show();
                 return;
             }
+            loadingmore = true;
             System.Threading.ThreadPool.QueueUserWorkItem(async o =>
             {
-                loadingmore = true;
                 try
                 {
                     try
                     {
                         var fetchedArticles = await api.GetArticlesLT(mArticles[mArticles.Count - 2]._id,firebaseRemoteConfig.GetBoolean("list_load_author"));
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             if (fetchedArticles.success)
                             {
@@ -169,7 +169,7 @@ namespace PelmeTia
                     }
                     catch (Exception ex)
                     {
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             Log.Debug("Latest",ex.Message);
                             Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
@@ -179,7 +179,7 @@ namespace PelmeTia
                 }
                 finally
                 {
-                    loadingmore = false;
+                    Activity?.RunOnUiThread(() => loadingmore = false);
                 }
 
 
@@ -212,7 +212,7 @@ namespace PelmeTia
                     try
                     {
                         var fetchedArticles = await api.GetArticlesGT(mArticles[0]._id,firebaseRemoteConfig.GetBoolean("list_load_author"));
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             if (fetchedArticles.success)
                             {
@@ -225,7 +225,7 @@ namespace PelmeTia
                     }
                     catch (Exception ex)
                     {
-                        Activity.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
                         });
@@ -234,7 +234,7 @@ namespace PelmeTia
                 }
                 finally
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         swipeRefreshLayout.Refreshing = false;
                     });

@@ -63,7 +63,7 @@ namespace PelmeTia
             }
             else if (sender == "/topics/blackhack")
             {
-                Realm rm = Realm.GetInstance();
+                using Realm rm = Realm.GetInstance();
                 using (Transaction t = rm.BeginWrite())
                 {
                     rm.Add(new NotificationDB()
@@ -75,7 +75,7 @@ namespace PelmeTia
                         action = data["action"],
                         action_id = data["action_id"],
                         receivedAt = DateTime.UtcNow.Ticks
-                    }, update: false);
+                    }, update: true);
                     t.Commit();
                 }
                 Intent actionintent = ActionPerformer.PerformAction(this, data["action"], data["action_id"], true);
@@ -89,7 +89,7 @@ namespace PelmeTia
             var rand = new Random();
             var notificationId = rand.Next();
 
-            var pendingIntent = PendingIntent.GetActivities(this, notificationId, new[] { actionintent }, PendingIntentFlags.UpdateCurrent);
+            var pendingIntent = actionintent == null ? null : PendingIntent.GetActivities(this, notificationId, new[] { actionintent }, PendingIntentFlags.UpdateCurrent);
 
             var defaultSoundUri = RingtoneManager.GetDefaultUri(RingtoneType.Notification);
 

@@ -31,7 +31,7 @@ namespace PelmeTia
             }
             else if (v.Id == Resource.Id.timeSlapsed)
             {
-                adapter.RemoveItem(notification, this.position);
+                adapter.RemoveItem(notification, holder.AdapterPosition);
             }
         }
 

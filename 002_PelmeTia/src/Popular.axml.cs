@@ -67,7 +67,9 @@ namespace PelmeTia
             recyclerView.SetLayoutManager(layoutManager);
 
 
-            adapter = new NestedAdapter(list, Activity as AppCompatActivity, true);
+            // each load fills its own list through its own adapter, so a refresh leaves out what an earlier load still brings
+            list = new List<MasterObject>();
+            var adapter = this.adapter = new NestedAdapter(list, Activity as AppCompatActivity, true);
             recyclerView.SetAdapter(adapter);
             adapter.SetShowProgress = false;
             list.Clear();
@@ -77,7 +79,7 @@ namespace PelmeTia
                 try
                 {
                     var weekly = await api.GetMostViewed(7);
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (weekly.success)
                         {
@@ -103,7 +105,7 @@ namespace PelmeTia
 
                     var monthly = await api.GetMostViewed(28);
 
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (monthly.success)
                         {
@@ -121,7 +123,7 @@ namespace PelmeTia
                     });
 
                     var quarterly = await api.GetMostViewed(91);
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (quarterly.success)
                         {
@@ -138,7 +140,7 @@ namespace PelmeTia
                     });
 
                     var semi = await api.GetMostViewed(182);
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
 
                         if (semi.success)
@@ -159,7 +161,7 @@ namespace PelmeTia
                 }
                 catch (System.Exception e)
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         Toast.MakeText(View.Context, "Failed : " + e.Message, ToastLength.Short).Show();
                         Android.Util.Log.Debug("Most Viewed Failure", e.StackTrace);
@@ -167,7 +169,7 @@ namespace PelmeTia
                 }
 
 
-                Activity.RunOnUiThread(() =>
+                Activity?.RunOnUiThread(() =>
                 {
                     progress.Visibility = ViewStates.Gone;
                     adapter.SetShowProgress = false;

@@ -62,7 +62,7 @@ namespace PelmeTia
                  nomore = false;
                  try {
                      var data = await api.SearchByQuery (text, 1, false);
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          if (data.success) {
                              page = 1;
                              mArticles = data.articles;
@@ -81,16 +81,17 @@ namespace PelmeTia
                                  adapter.SetShowProgress = true;
                              }
                          } else {
+                             recyclerView.SetAdapter (null);
                              result.Text = "No result found";
                              result.Visibility = ViewStates.Visible;
                          }
                      });
                  } catch (Exception e1) {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          Snackbar.Make (recyclerView, e1.Message, Snackbar.LengthLong).Show ();
                      });
                  } finally {
-                     Activity.RunOnUiThread (() => {
+                     Activity?.RunOnUiThread (() => {
                          progress.Visibility = ViewStates.Gone;
                      });
                  }
@@ -108,12 +109,12 @@ namespace PelmeTia
             if (nomore || loadingmore) {
                 return;
             }
+            loadingmore = true;
             ThreadPool.QueueUserWorkItem (async (o) =>
            {
-               loadingmore = true;
                try {
                    MasterObject data = await api.SearchByQuery (query, page + 1, false);
-                   Activity.RunOnUiThread (() => {
+                   Activity?.RunOnUiThread (() => {
                        if (data.success) {
                            page++;
                            adapter.addItems (data.articles);
@@ -127,11 +128,11 @@ namespace PelmeTia
                        }
                    });
                } catch (Exception e1) {
-                   Activity.RunOnUiThread (() => {
+                   Activity?.RunOnUiThread (() => {
                        Snackbar.Make (recyclerView, e1.Message, Snackbar.LengthLong).Show ();
                    });
                }
-               loadingmore = false;
+               Activity?.RunOnUiThread (() => loadingmore = false);
            });
         }
     }

@@ -85,7 +85,7 @@ namespace PelmeTia
                 try
                 {
                     MasterObject data = await api.SearchVideosByQuery(text, 1);
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (data.success)
                         {
@@ -113,6 +113,7 @@ namespace PelmeTia
                         }
                         else
                         {
+                            recyclerView.SetAdapter(null);
                             result.Text = "No result found";
                             result.Visibility = ViewStates.Visible;
                         }
@@ -121,11 +122,11 @@ namespace PelmeTia
                 }
                 catch (Exception e)
                 {
-                    Activity.RunOnUiThread(() => { Snackbar.Make(recyclerView, e.Message, Snackbar.LengthShort).Show(); });
+                    Activity?.RunOnUiThread(() => { Snackbar.Make(recyclerView, e.Message, Snackbar.LengthShort).Show(); });
                 }
                 finally
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         progress.Visibility = ViewStates.Gone;
                     });
@@ -137,13 +138,13 @@ namespace PelmeTia
         {
             if (nomore || loadingmore)
                 return;
+            loadingmore = true;
             ThreadPool.QueueUserWorkItem(async (o) => {
-                loadingmore = true;
 
                 try
                 {
                     MasterObject data = await api.SearchVideosByQuery(query, page + 1);
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (data.success)
                         {
@@ -165,9 +166,9 @@ namespace PelmeTia
                 }
                 catch (Exception ex)
                 {
-                    Activity.RunOnUiThread(() => { Snackbar.Make(recyclerView, ex.Message, Snackbar.LengthShort).Show(); });
+                    Activity?.RunOnUiThread(() => { Snackbar.Make(recyclerView, ex.Message, Snackbar.LengthShort).Show(); });
                 }
-                loadingmore = false;
+                Activity?.RunOnUiThread(() => loadingmore = false);
             });
         }
     }

@@ -106,6 +106,10 @@ namespace PelmeTia
 
         private void Report(Object sender, DialogClickEventArgs e)
         {
+            if (report_choice < 0 || report_choice >= keys.Length)
+            {
+                return;
+            }
             Report report = new Report() { content_id = video._id, content_title = video.title, content_type = "video", report_key = keys[report_choice] };
             Services.FlagReport(report);
             Toast.MakeText(Activity, "Report submitted", ToastLength.Short).Show();

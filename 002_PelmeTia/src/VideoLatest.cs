@@ -61,7 +61,7 @@ namespace PelmeTia
                     var result = await api.GetVideos(1);
                     var data = result;
                     
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (data.success)
                         {
@@ -94,14 +94,14 @@ namespace PelmeTia
                 catch (Exception ex)
                 {
                     Log.Debug("Recent", "Some error");
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
                     });
                 }
                 finally
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         progressBar.Visibility = ViewStates.Gone;
                     });
@@ -114,16 +114,16 @@ namespace PelmeTia
             if (nomore || loadingmore)
                 return;
 
+            loadingmore = true;
             System.Threading.ThreadPool.QueueUserWorkItem(async (o) =>
             {
-                loadingmore = true;
 
                 try
                 {
                     var result = await api.GetVideosLT(mVideos[mVideos.Count - 2]._id);
                     var data = result;
                     
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (data.success)
                         {
@@ -143,7 +143,7 @@ namespace PelmeTia
                 }
                 catch (Exception ex)
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         Log.Debug("Latest", ex.Message);
                         Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
@@ -151,7 +151,7 @@ namespace PelmeTia
                 }
                 finally
                 {
-                    loadingmore = false;
+                    Activity?.RunOnUiThread(() => loadingmore = false);
                 }
             });
         }
@@ -177,7 +177,7 @@ namespace PelmeTia
                     var result = await api.GetVideosGT(mVideos[0]._id);
                     var data = result;
                     
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         if (data.success)
                         {
@@ -188,14 +188,14 @@ namespace PelmeTia
                 }
                 catch (Exception ex)
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
                     });
                 }
                 finally
                 {
-                    Activity.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         swipeRefreshLayout.Refreshing = false;
                     });

@@ -178,6 +178,10 @@ namespace PelmeTia
                     {
                         view.divider.Visibility = ViewStates.Visible;
                     }
+                    else
+                    {
+                        view.divider.Visibility = ViewStates.Gone;
+                    }
 
                     view.title.SetTypeface(tfbold, TypefaceStyle.Normal);
                     view.detail.SetTypeface(tfnormal, TypefaceStyle.Normal);
@@ -211,7 +215,7 @@ namespace PelmeTia
         public void addItems(List<Video> additionalItems)
         {
             mVideos.AddRange(additionalItems);
-            int count = mVideos.IndexOf(additionalItems[0]);
+            int count = mVideos.Count - additionalItems.Count;
             NotifyItemRangeInserted(count, additionalItems.Count);
             SetShowProgress = true;
         }
@@ -220,6 +224,7 @@ namespace PelmeTia
         {
             mVideos.InsertRange(position, additionItems);
             NotifyItemRangeInserted(position, additionItems.Count);
+            NotifyItemRangeChanged(position + additionItems.Count, mVideos.Count - position - additionItems.Count);
         }
 
         public void HideProgressAndAddItem(Video newobject)
@@ -353,7 +358,7 @@ namespace PelmeTia
                 if (!cardvisible)
                 {
                     view.mCard.CardElevation = 0;
-                    view.mCard.SetCardBackgroundColor(Android.Resource.Color.Transparent);
+                    view.mCard.SetCardBackgroundColor(Color.Transparent);
                 }
             }
         }

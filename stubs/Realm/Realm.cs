@@ -12,7 +12,7 @@ namespace Realms
     /// One shared in-memory database per process. Objects are kept by reference, per type, in insertion order.
     /// Add and Remove must run inside a write transaction opened on the calling thread.
     /// </summary>
-    public sealed class Realm
+    public sealed class Realm : IDisposable
     {
         private static readonly Realm instance = new Realm();
 
@@ -38,6 +38,11 @@ namespace Realms
             {
                 instance.tables.Clear();
             }
+        }
+
+        /// <summary>Closes this instance; the shared store lives on for the others.</summary>
+        public void Dispose()
+        {
         }
 
         public Transaction BeginWrite()
@@ -67,7 +72,7 @@ namespace Realms
             }
         }
 
-        /// <summary>Stores a new object; another with the same primary key throws (the app adds with update: false).</summary>
+        /// <summary>Stores a new object; another with the same primary key throws, or with update: true is replaced by it.</summary>
         public T Add<T>(T obj, bool update = false) where T : RealmObject
         {
             if (obj == null)
@@ -84,7 +89,15 @@ namespace Realms
                 }
                 var key = KeyOf(obj.GetType());
                 object value = key.GetValue(obj);
-                if (table.Exists(o => Equals(key.GetValue(o), value)))
+                int old = table.FindIndex(o => Equals(key.GetValue(o), value));
+                if (old >= 0 && update)
+                {
+                    var replaced = table[old];
+                    table[old] = obj;
+                    transaction.Undo.Add(() => table[IndexOf(table, obj)] = replaced);
+                    return obj;
+                }
+                if (old >= 0)
                 {
                     throw new InvalidOperationException($"Attempting to create an object of type '{obj.GetType().Name}' with an existing primary key value '{value}'.");
                 }

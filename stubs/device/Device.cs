@@ -3,7 +3,7 @@
  * tests drive it as the start does. It starts the content server stand-in on loopback, loads the
  * app (Host.LoadApp: resources, manifest, each part's type registrations), points the app's
  * api_base_url setting at the server, launches the MainLauncher activity and lets the work
- * settle. Run(command) is one user action; after it the UI and network work settles (Host.Settle,
+ * settle. Run(command) is one user action (or several at once, split by ";"); after it the UI and network work settles (Host.Settle,
  * which also waits for HTTP requests in flight) and the screen is printed again (Device.Screen.cs).
  */
 using System;
@@ -50,23 +50,26 @@ public sealed partial class Device : IDisposable
         }
     }
 
-    /// <summary>Runs one command, waits for the work to settle and returns the screen (after a "? ..." line when the command could not be done).</summary>
+    /// <summary>Runs one command (or several split by ";", done at once as a quick user does, without waiting for the work between), waits for the work to settle and returns the screen (after a "? ..." line when a command could not be done).</summary>
     public string Run(string command)
     {
-        var words = Words(command);
-        if (words.Count == 0)
+        var commands = System.Text.RegularExpressions.Regex.Split(command ?? "", ";(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(Words).Where(w => w.Count > 0).ToList();   // a ";" in quotes stays
+        if (commands.Count == 0)
             return Screen();
-        var verb = words[0].Text;
-        if (verb != "screen")
+        if (commands.Any(w => w[0].Text != "screen"))
             Mark();
         string note = null;
-        try
+        foreach (var words in commands)
         {
-            Do(verb, words.Skip(1).ToList());
-        }
-        catch (DeviceException e)
-        {
-            note = "? " + e.Message;
+            try
+            {
+                Do(words[0].Text, words.Skip(1).ToList());
+            }
+            catch (DeviceException e)
+            {
+                note = "? " + e.Message;
+                break;
+            }
         }
         Host.Settle();
         return note == null ? Screen() : note + "\n" + Screen();
@@ -243,10 +246,8 @@ public sealed partial class Device : IDisposable
                 continue;
             if (!v.Enabled)
                 throw new DeviceException(Label(v) + " is disabled");
-            if (longTap)
-                v.PerformLongClick();
-            else
-                v.PerformClick();
+            if (!longTap || !v.PerformLongClick())
+                v.PerformClick();   // a long press that no listener consumes ends in a click, as on Android
             return;
         }
         throw new DeviceException(Label(view) + " does not respond to a " + (longTap ? "long tap" : "tap"));

@@ -131,6 +131,7 @@ namespace Android.Support.V7.Widget
             public void NotifyItemInserted(int position) => Changed();
             public void NotifyItemRangeInserted(int positionStart, int itemCount) => Changed();
             public void NotifyItemRemoved(int position) => Changed();
+            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Changed();
         }
 
         public abstract class ViewHolder : Java.Lang.Object

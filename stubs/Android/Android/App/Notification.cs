@@ -89,7 +89,9 @@ namespace Android.App
 
         public Intent[] Intents { get; }
 
-        public static PendingIntent GetActivities(Context context, int requestCode, Intent[] intents, PendingIntentFlags flags) => new PendingIntent(intents);
+        /// <summary>A null intent among them throws, as Android's does.</summary>
+        public static PendingIntent GetActivities(Context context, int requestCode, Intent[] intents, PendingIntentFlags flags) =>
+            System.Array.IndexOf(intents, null) < 0 ? new PendingIntent(intents) : throw new System.NullReferenceException("Attempt to invoke a method on a null Intent");
 
         /// <summary>Starts the intents in order, the last on top.</summary>
         public void Send()

@@ -17,6 +17,8 @@ namespace Android.Graphics
 
         public static implicit operator int(Color c) => c.argb;
 
+        public static Color Transparent => new Color(0);
+
         public static Color ParseColor(string colorString)
         {
             var s = colorString ?? "";
