@@ -94,7 +94,7 @@ namespace Realms
                 {
                     var replaced = table[old];
                     table[old] = obj;
-                    transaction.Undo.Add(() => table[IndexOf(table, obj)] = replaced);
+                    transaction.Undo.Add(() => table[old] = replaced);
                     return obj;
                 }
                 if (old >= 0)
