@@ -11,7 +11,7 @@ namespace PelmeTia
     [Android.App.Activity(Label = "Favourites")]
     public class Favourites : AppCompatActivity
     {
-        FavouriteListAdapter2 adapter;
+        FavouriteListAdapter adapter;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -20,7 +20,7 @@ namespace PelmeTia
 
             RecyclerView recyclerView = FindViewById<RecyclerView>(Resource.Id.online_recyclerview_favourite);
             recyclerView.SetLayoutManager(new LinearLayoutManager(this));
-            adapter = new FavouriteListAdapter2(Realm.GetInstance().All<Favorite>(), this);
+            adapter = new FavouriteListAdapter(Realm.GetInstance().All<Favorite>(), this);
             recyclerView.SetAdapter(adapter);
         }
 

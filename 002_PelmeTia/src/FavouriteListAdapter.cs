@@ -22,7 +22,7 @@ using AmulyaKhare.TextDrawableLib;
 
 namespace PelmeTia
 {
-    public class FavouriteListAdapter2 : RecyclerView.Adapter
+    public class FavouriteListAdapter : RecyclerView.Adapter
     {
         private IQueryable<Favorite> mArticles;
         private AppCompatActivity mcontext;
@@ -34,7 +34,7 @@ namespace PelmeTia
         private Realm realmDB;
         private bool removing = false;
 
-        public FavouriteListAdapter2(IQueryable<Favorite> mList, AppCompatActivity context)
+        public FavouriteListAdapter(IQueryable<Favorite> mList, AppCompatActivity context)
         {
             mArticles = mList;
             mcontext = context;
@@ -109,12 +109,12 @@ namespace PelmeTia
                 {
                     myholder.mPlayButton.Visibility = ViewStates.Gone;
                 }
-                myholder.post_card.SetOnClickListener(new FavouriteAdapter2ItemClickListner(mcontext, myholder, article, this));
-                myholder.post_card.SetOnLongClickListener(new FavouriteAdapter2ItemClickListner(mcontext, myholder, article,this));
+                myholder.post_card.SetOnClickListener(new FavouriteItemClickListner(mcontext, myholder, article, this));
+                myholder.post_card.SetOnLongClickListener(new FavouriteItemClickListner(mcontext, myholder, article,this));
                 myholder.title.SetTypeface(tfbold, TypefaceStyle.Normal);
                 myholder.desc.SetTypeface(tfnormal, TypefaceStyle.Normal);
                 myholder.details.SetTypeface(tfnormal, TypefaceStyle.Normal);
-                myholder.more.SetOnClickListener(new FavouriteAdapter2ItemClickListner(mcontext, myholder, article, this, position));
+                myholder.more.SetOnClickListener(new FavouriteItemClickListner(mcontext, myholder, article, this, position));
             }
         }
 

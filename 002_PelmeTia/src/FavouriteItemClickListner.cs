@@ -8,14 +8,14 @@ using System;
 
 namespace PelmeTia
 {
-    public class FavouriteAdapter2ItemClickListner : Java.Lang.Object, View.IOnClickListener, IJavaObject, IDisposable, View.IOnLongClickListener, MenuBuilder.ICallback
+    public class FavouriteItemClickListner : Java.Lang.Object, View.IOnClickListener, IJavaObject, IDisposable, View.IOnLongClickListener, MenuBuilder.ICallback
     {
         AppCompatActivity activity;
-        FavouriteListAdapter2.RestItemView holder;
+        FavouriteListAdapter.RestItemView holder;
         Favorite article;
-        FavouriteListAdapter2 adapter;
+        FavouriteListAdapter adapter;
         int position;
-        public FavouriteAdapter2ItemClickListner(AppCompatActivity activity, FavouriteListAdapter2.RestItemView myholder, Favorite article, FavouriteListAdapter2 mAdapter,int position = -1)
+        public FavouriteItemClickListner(AppCompatActivity activity, FavouriteListAdapter.RestItemView myholder, Favorite article, FavouriteListAdapter mAdapter,int position = -1)
         {
             this.activity = activity;
             this.holder = myholder;
