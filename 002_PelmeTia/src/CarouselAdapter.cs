@@ -51,8 +51,8 @@ namespace PelmeTia
             var mylistener = new CarouselItemClickListner(context, thumbnailHolder, list[modelPosition]);
             thumbnailHolder.Click += (s, e) =>
             {
-                string name = JsonConvert.SerializeObject(list[modelPosition]);
-                LaunchArticle.OpenArticleView(name, context);
+                string articleJson = JsonConvert.SerializeObject(list[modelPosition]);
+                LaunchArticle.OpenArticleView(articleJson, context);
             };
             
              thumbnailHolder.LongClick += (s, e) =>
@@ -135,8 +135,8 @@ namespace PelmeTia
 
         public void OnClick(View v)
         {
-            string name  = JsonConvert.SerializeObject(article);
-            LaunchArticle.OpenArticleView(name,activity);
+            string articleJson  = JsonConvert.SerializeObject(article);
+            LaunchArticle.OpenArticleView(articleJson,activity);
 
            
         }

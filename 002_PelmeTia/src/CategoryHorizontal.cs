@@ -111,8 +111,8 @@ namespace PelmeTia
         {
             if (v.Id == Resource.Id.card)
             {
-               string name = JsonConvert.SerializeObject(categories[(int)v.Tag]);
-               LaunchArticle.OpenCategoryWiseArticles(name,context);
+               string categoryJson = JsonConvert.SerializeObject(categories[(int)v.Tag]);
+               LaunchArticle.OpenCategoryWiseArticles(categoryJson,context);
             }
         }
 

@@ -123,14 +123,14 @@ namespace PelmeTia
             itemView = LayoutInflater.FromContext(parent.Context).Inflate(Resource.Layout.item_posts, parent, false);
 
             ImageView thumb = itemView.FindViewById<ImageView>(Resource.Id.thumbnail);
-            TextView tl = itemView.FindViewById<TextView>(Resource.Id.title);
-            TextView d = itemView.FindViewById<TextView>(Resource.Id.desc);
-            TextView dd = itemView.FindViewById<TextView>(Resource.Id.detail);
-            View dd1 = itemView.FindViewById<View>(Resource.Id.divider);
-            Android.Support.V7.Widget.CardView post_card1 = itemView.FindViewById<Android.Support.V7.Widget.CardView>(Resource.Id.post_card);
+            TextView postTitle = itemView.FindViewById<TextView>(Resource.Id.title);
+            TextView postDesc = itemView.FindViewById<TextView>(Resource.Id.desc);
+            TextView postDetail = itemView.FindViewById<TextView>(Resource.Id.detail);
+            View postDivider = itemView.FindViewById<View>(Resource.Id.divider);
+            Android.Support.V7.Widget.CardView postCard = itemView.FindViewById<Android.Support.V7.Widget.CardView>(Resource.Id.post_card);
 
-            RestItemView vh1 = new RestItemView(itemView) { post_card = post_card1, title = tl, desc = d, detail = dd, mthumb = thumb, divider=dd1 };
-            return vh1;
+            RestItemView restItemView = new RestItemView(itemView) { post_card = postCard, title = postTitle, desc = postDesc, detail = postDetail, mthumb = thumb, divider=postDivider };
+            return restItemView;
 
         }
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
@@ -335,8 +335,8 @@ namespace PelmeTia
 
         public void OnClick(View v)
         {
-            string name = JsonConvert.SerializeObject(article);
-                LaunchArticle.OpenArticleView(name, activity);
+            string articleJson = JsonConvert.SerializeObject(article);
+                LaunchArticle.OpenArticleView(articleJson, activity);
         }
 
         public bool OnLongClick(View v)
@@ -370,8 +370,8 @@ namespace PelmeTia
             }
             else
             {
-                string name = JsonConvert.SerializeObject(article);
-                LaunchArticle.OpenArticleView(name, activity);
+                string articleJson = JsonConvert.SerializeObject(article);
+                LaunchArticle.OpenArticleView(articleJson, activity);
             }
         }
     }

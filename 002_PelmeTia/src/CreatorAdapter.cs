@@ -19,7 +19,7 @@ namespace PelmeTia
         const int VIEW_TYPE_LAST = 0;
 
         private Context context;
-        private ListUser userArticles;
+        private ListUser users;
         private FirebaseRemoteConfig firebaseRemoteConfig;
 
         private Typeface tfbold;
@@ -32,7 +32,7 @@ namespace PelmeTia
         {
 
             this.context = context;
-            userArticles = list;
+            users = list;
             cardvisible = cardvisiblity;
 
             tfbold = Typeface.CreateFromAsset(Android.App.Application.Context.Assets, "fonts/AlegreyaSansMedium.ttf");
@@ -80,34 +80,34 @@ namespace PelmeTia
             if (holder.ItemViewType != VIEW_TYPE_LAST)
             {
                 CreatorView vholder = holder as CreatorView;
-                vholder.mName.Text = userArticles[position].fullname;
+                vholder.mName.Text = users[position].fullname;
                 vholder.mName.SetTypeface(tfbold, TypefaceStyle.Normal);
-                vholder.mAbout.Text = userArticles[position].about;
+                vholder.mAbout.Text = users[position].about;
                 vholder.mAbout.SetTypeface(tfnormal, TypefaceStyle.Normal);
-                vholder.mUsername.Text = userArticles[position].username;
+                vholder.mUsername.Text = users[position].username;
                 vholder.mUsername.SetTypeface(tfnormal, TypefaceStyle.Normal);
-                vholder.mRole.Text = userArticles[position].role;
+                vholder.mRole.Text = users[position].role;
                 vholder.mRole.SetTypeface(tfnormal, TypefaceStyle.Normal);
                 vholder.mContact.SetTypeface(tfbold, TypefaceStyle.Normal);
-                vholder.mEmail.Text = userArticles[position].email;
+                vholder.mEmail.Text = users[position].email;
                 vholder.mEmail.SetTypeface(tfnormal, TypefaceStyle.Normal);
                 vholder.mDetail.SetTypeface(tfnormal, TypefaceStyle.Normal);
                 vholder.mCard.Tag = position;
                 vholder.mCard.SetOnClickListener(this);
 
 
-                Glide.With(context).Load(userArticles[position].profileImage).Apply(new Com.Bumptech.Glide.Request.RequestOptions().CircleCrop().Placeholder(drawable).Error(drawable)).Into(vholder.mImageView);
+                Glide.With(context).Load(users[position].profileImage).Apply(new Com.Bumptech.Glide.Request.RequestOptions().CircleCrop().Placeholder(drawable).Error(drawable)).Into(vholder.mImageView);
             }
 
         }
         public override int ItemCount
         {
-            get { return userArticles.Count; }
+            get { return users.Count; }
         }
 
         public override int GetItemViewType(int position)
         {
-            if (position >= userArticles.Count)
+            if (position >= users.Count)
             {
                 return VIEW_TYPE_LAST;
             }
@@ -118,8 +118,8 @@ namespace PelmeTia
         {
             if (v.Id == Resource.Id.post_card && firebaseRemoteConfig.GetBoolean("creator_click"))
             {
-                string name = JsonConvert.SerializeObject(userArticles[(int)v.Tag]);
-                LaunchArticle.OpenAuthorProfile(name,context);
+                string userJson = JsonConvert.SerializeObject(users[(int)v.Tag]);
+                LaunchArticle.OpenAuthorProfile(userJson,context);
             }
         }
 

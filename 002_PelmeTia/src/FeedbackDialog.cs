@@ -66,10 +66,10 @@ namespace PelmeTia
         {
             Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
 
-            Drawable d = new ColorDrawable();
-            d.Alpha = 0;
+            Drawable transparent = new ColorDrawable();
+            transparent.Alpha = 0;
 
-            Dialog.Window.SetBackgroundDrawable(d);
+            Dialog.Window.SetBackgroundDrawable(transparent);
 
             base.OnActivityCreated(savedInstanceState);
 

@@ -47,9 +47,9 @@ namespace PelmeTia
                 article.date = Convert.ToDateTime(data["date"]);
                 article.views = Convert.ToInt32(data["views"]);
 
-                var re = JsonConvert.SerializeObject(article);
+                var articleJson = JsonConvert.SerializeObject(article);
 
-                intent.PutExtra("article", re);
+                intent.PutExtra("article", articleJson);
                 intent.AddFlags(ActivityFlags.ClearTop);
 
                 ShowNotification(intent, data["notification"], data["title"], data["thumbnail"]);

@@ -215,8 +215,8 @@ namespace PelmeTia
         public void addItems(List<Video> additionalItems)
         {
             mVideos.AddRange(additionalItems);
-            int count = mVideos.Count - additionalItems.Count;
-            NotifyItemRangeInserted(count, additionalItems.Count);
+            int position = mVideos.Count - additionalItems.Count;
+            NotifyItemRangeInserted(position, additionalItems.Count);
             SetShowProgress = true;
         }
 
