@@ -74,8 +74,8 @@ namespace PelmeTia
                  .Thumbnail(0.2f)
                  .Into(thumbnail);
 
-            title.SetTypeface(tfbold, 0);
-            description.SetTypeface(tfnormal, 0);
+            title.SetTypeface(tfbold, TypefaceStyle.Normal);
+            description.SetTypeface(tfnormal, TypefaceStyle.Normal);
 
             title.Text = article.title;
             description.Text = article.description;

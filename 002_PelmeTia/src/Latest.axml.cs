@@ -79,7 +79,7 @@ namespace PelmeTia
                                     fetchedArticles.articles.RemoveAll(x => x.critical == true);
                                 mArticles = fetchedArticles.articles;
 
-                                LinearLayoutManager layoutManager = new LinearLayoutManager(Activity, 1, false);
+                                LinearLayoutManager layoutManager = new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false);
 
                                 var onscrolllistener = new OnScrollListener(layoutManager, Activity);
                                 onscrolllistener.LoadMoreEvent += Onscrolllistener_LoadMoreEvent;

@@ -39,7 +39,7 @@ namespace PelmeTia
 
         private void SmileRating_SmileySelection(object sender, global::Drarorio.SmileRatingLib.SmileRating.SmileySelectionEventArgs e)
         {
-            if (e.Smiley < 3)
+            if (e.Smiley < BaseRating.Good)
             {
                 var feedbackDialog = new FeedbackDialog();
                 feedbackDialog.Show((Activity as MainActivity).SupportFragmentManager, "Feedback Dialog");
