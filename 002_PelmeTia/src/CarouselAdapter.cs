@@ -39,7 +39,6 @@ namespace PelmeTia
 
             ImageView thumbnailHolder = view.FindViewById<ImageView>(Resource.Id.image_header);
             TextView textView = view.FindViewById<TextView>(Resource.Id.textView12);
-            LinearLayout LinearLayout = view.FindViewById<LinearLayout>(Resource.Id.header_title);
 
             var modelPosition = mapPagerPositionToModelPosition(position);
             context.RunOnUiThread(() => {

@@ -156,8 +156,7 @@ namespace PelmeTia
 
                 vholder.mthumb.TransitionName = mArticles[position]._id;
 
-                string cal = NumberFormatter.ToKMB(mArticles[position].views) + " views • " + TimeConversionExt.TimeConversion(mArticles[position].date);
-                vholder.detail.Text = cal;
+                vholder.detail.Text = NumberFormatter.ToKMB(mArticles[position].views) + " views • " + TimeConversionExt.TimeConversion(mArticles[position].date);
 
                 if (!cardvisible)
                 {

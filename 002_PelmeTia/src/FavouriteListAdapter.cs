@@ -45,7 +45,7 @@ namespace PelmeTia
                 .FontSize(30)
                 .WithBorder(10)
             .EndConfig()
-            .BuildRect(context.Resources.GetString(Resource.String.app_name), (int)new Color(ContextCompat.GetColor(mcontext, Resource.Color.accent_dark)));
+            .BuildRect(context.Resources.GetString(Resource.String.app_name), new Color(ContextCompat.GetColor(mcontext, Resource.Color.accent_dark)));
             realmDB = Realm.GetInstance();
         }
 
@@ -92,7 +92,7 @@ namespace PelmeTia
                 int reverseposition = mArticles.Count() - position - 1;
                 Favorite article = mArticles.ElementAt(reverseposition);
                 RestItemView myholder = holder as RestItemView;
-                myholder.title.Text = (article.title);
+                myholder.title.Text = article.title;
                 myholder.desc.Text = article.description;
                 myholder.details.Text = "Bookmarked : " + new System.DateTime(article.savedAt).ArticleViewTime();
                 Glide.With(mcontext).Load(ImageUrlOptimizer.OptimizedUrlForArticle(mArticles.ElementAt(reverseposition).thumbnail, "small")).Apply(

@@ -42,7 +42,7 @@ namespace PelmeTia
                 .WithBorder(10)
             .EndConfig()
             .BuildRect(context.Resources.GetString(Resource.String.app_name),
-            (int)new Color(ContextCompat.GetColor(mcontext, Resource.Color.accent_dark)));
+            new Color(ContextCompat.GetColor(mcontext, Resource.Color.accent_dark)));
             realmDB = Realm.GetInstance();
         }
 
@@ -89,7 +89,7 @@ namespace PelmeTia
                 int reverseposition = mArticles.Count() - position - 1;
                 HistoryDB article = mArticles.ElementAt(reverseposition);
                 RestItemView myholder = holder as RestItemView;
-                myholder.title.Text = (article.title);
+                myholder.title.Text = article.title;
                 myholder.desc.Text = article.description;
                 myholder.details.Text = "Readed : " + new System.DateTime(article.readedAt).ArticleViewTime();
                 Glide.With(mcontext).Load(ImageUrlOptimizer.OptimizedUrlForArticle(mArticles.ElementAt(reverseposition).thumbnail,"small")).Apply(

@@ -31,15 +31,14 @@ namespace PelmeTia
         public override void OnMessageReceived(RemoteMessage message)
         {
             Log.Debug(TAG, "From: " + message.From);
-            var from = message.From;
-            SendNotification(message.Data, from);
+            SendNotification(message.Data, message.From);
         }
 
         private void SendNotification(IDictionary<string, string> data, string sender)
         {
             if (sender == "/topics/blackhack_articles")
             {
-                Intent intent = new Intent(this, (typeof(ArticleView)));
+                Intent intent = new Intent(this, typeof(ArticleView));
                 Article article = new Article();
                 article._id = data["_id"];
                 article.title = data["title"];

@@ -37,7 +37,6 @@ namespace PelmeTia
 
         public bool OnMenuItemSelected(MenuBuilder menuBuilder, IMenuItem item)
         {
-            int id = item.ItemId;
             return false;
         }
 

@@ -42,7 +42,7 @@ namespace PelmeTia
                 .FontSize(30)
                 .WithBorder(10)
             .EndConfig()
-            .BuildRect(context.Resources.GetString(Resource.String.app_name), (int)new Color(ContextCompat.GetColor(mcontext, Resource.Color.accent_dark)));
+            .BuildRect(context.Resources.GetString(Resource.String.app_name), new Color(ContextCompat.GetColor(mcontext, Resource.Color.accent_dark)));
             realmDB = Realm.GetInstance();
         }
 

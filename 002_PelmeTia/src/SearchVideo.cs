@@ -95,7 +95,7 @@ namespace PelmeTia
                             LinearLayoutManager linearLayoutManager = new LinearLayoutManager(recyclerView.Context);
                             OnScrollListener onScrollListener = new
                                 OnScrollListener(linearLayoutManager, Activity);
-                            onScrollListener.LoadMoreEvent += (Onscrolllistener_LoadMoreEvent);
+                            onScrollListener.LoadMoreEvent += Onscrolllistener_LoadMoreEvent;
                             recyclerView.AddOnScrollListener(onScrollListener);
                             recyclerView.SetLayoutManager(linearLayoutManager);
                             adapter = new VideoListAdapter(mVideos, Activity as AppCompatActivity, true);

@@ -46,7 +46,7 @@ namespace PelmeTia
             string knownUri = url.ToString();
             QRCodeGenerator qrGenerator = new QRCodeGenerator();
 
-            QRCodeData qrData = qrGenerator.CreateQrCode(knownUri, QRCodeGenerator.ECCLevel.Q, false, false, QRCodeGenerator.EciMode.Default, -1);
+            QRCodeData qrData = qrGenerator.CreateQrCode(knownUri, QRCodeGenerator.ECCLevel.Q);
 
             BitmapByteQRCode qrCode = new BitmapByteQRCode(qrData);
 
@@ -58,8 +58,7 @@ namespace PelmeTia
         }
         private Bitmap ConvertToBitmap(byte[] imageArray)
         {
-            Bitmap bm = BitmapFactory.DecodeByteArray(imageArray, 0, imageArray.Length);
-            return bm;
+            return BitmapFactory.DecodeByteArray(imageArray, 0, imageArray.Length);
         }
 
         private void Share_Click(object sender, EventArgs e)

@@ -58,8 +58,7 @@ namespace PelmeTia
             {
                 try
                 {
-                    var result = await api.GetVideos(1);
-                    var data = result;
+                    var data = await api.GetVideos(1);
                     
                     Activity?.RunOnUiThread(() =>
                     {
@@ -120,8 +119,7 @@ namespace PelmeTia
 
                 try
                 {
-                    var result = await api.GetVideosLT(mVideos[mVideos.Count - 2]._id);
-                    var data = result;
+                    var data = await api.GetVideosLT(mVideos[mVideos.Count - 2]._id);
                     
                     Activity?.RunOnUiThread(() =>
                     {
@@ -174,8 +172,7 @@ namespace PelmeTia
             {
                 try
                 {
-                    var result = await api.GetVideosGT(mVideos[0]._id);
-                    var data = result;
+                    var data = await api.GetVideosGT(mVideos[0]._id);
                     
                     Activity?.RunOnUiThread(() =>
                     {
