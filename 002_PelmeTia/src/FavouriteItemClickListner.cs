@@ -8,7 +8,7 @@ using System;
 
 namespace PelmeTia
 {
-    public class FavouriteItemClickListner : Java.Lang.Object, View.IOnClickListener, IJavaObject, IDisposable, View.IOnLongClickListener, MenuBuilder.ICallback
+    public class FavouriteItemClickListner : Java.Lang.Object, View.IOnClickListener, View.IOnLongClickListener, MenuBuilder.ICallback
     {
         AppCompatActivity activity;
         FavouriteListAdapter.RestItemView holder;

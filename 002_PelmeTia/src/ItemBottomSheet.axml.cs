@@ -55,7 +55,6 @@ namespace PelmeTia
             date = view.FindViewById<TextView>(Resource.Id.date);
             views = view.FindViewById<TextView>(Resource.Id.views);
             mark_fav = view.FindViewById<TextView>(Resource.Id.mark_fav);
-            mark_fav = view.FindViewById<TextView>(Resource.Id.mark_fav);
             unmark_fav = view.FindViewById<TextView>(Resource.Id.unmark_fav);
             report = view.FindViewById<TextView>(Resource.Id.report);
             view_full = view.FindViewById<Button>(Resource.Id.view_full);

@@ -7,7 +7,7 @@ using System;
 
 namespace PelmeTia
 {
-    public class NotificationItemClickListner : Java.Lang.Object, View.IOnClickListener, IJavaObject, IDisposable, View.IOnLongClickListener, MenuBuilder.ICallback
+    public class NotificationItemClickListner : Java.Lang.Object, View.IOnClickListener, View.IOnLongClickListener, MenuBuilder.ICallback
     {
         AppCompatActivity activity;
         NotificationListAdapter.RestItemView holder;

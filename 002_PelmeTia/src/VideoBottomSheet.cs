@@ -56,7 +56,6 @@ namespace PelmeTia
             published = view.FindViewById<TextView>(Resource.Id.published);
 
             mark_fav = view.FindViewById<TextView>(Resource.Id.mark_fav);
-            mark_fav = view.FindViewById<TextView>(Resource.Id.mark_fav);
             unmark_fav = view.FindViewById<TextView>(Resource.Id.unmark_fav);
             report = view.FindViewById<TextView>(Resource.Id.report);
             view_full = view.FindViewById<Button>(Resource.Id.view_full_article);
