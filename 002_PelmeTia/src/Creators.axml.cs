@@ -63,37 +63,33 @@ namespace PelmeTia
 
                 try
                 {
-                    try
+                    var fetchedUsers = await api.GetAuthors(1);
+                    Activity?.RunOnUiThread(() =>
                     {
-                        var fetchedUsers = await api.GetAuthors(1);
-                        Activity?.RunOnUiThread(() =>
+                        if (fetchedUsers.success)
                         {
-                            if (fetchedUsers.success)
-                            {
-                                mUsers = fetchedUsers.users;
+                            mUsers = fetchedUsers.users;
 
-                                LinearLayoutManager layoutManager = new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false);
+                            LinearLayoutManager layoutManager = new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false);
 
-                                recyclerView.SetLayoutManager(layoutManager);
-                                adapter = new CreatorAdapter(mUsers, Activity as AppCompatActivity, true);
+                            recyclerView.SetLayoutManager(layoutManager);
+                            adapter = new CreatorAdapter(mUsers, Activity as AppCompatActivity, true);
 
-                                recyclerView.SetAdapter(adapter);
-                            }
-                            else
-                            {
-                                ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedUsers.message).SetDuration(DurationLength.Long).Build().Show();
-                            }
-                        });
-                    }
-                    catch (Exception e)
+                            recyclerView.SetAdapter(adapter);
+                        }
+                        else
+                        {
+                            ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedUsers.message).SetDuration(DurationLength.Long).Build().Show();
+                        }
+                    });
+                }
+                catch (Exception e)
+                {
+                    Log.Debug("Recent", "Some error");
+                    Activity?.RunOnUiThread(() =>
                     {
-                        Log.Debug("Recent", "Some error");
-                        Activity?.RunOnUiThread(() =>
-                        {
-                            Toast.MakeText(Activity, e.Message, ToastLength.Long).Show();
-                        });
-                    }
-
+                        Toast.MakeText(Activity, e.Message, ToastLength.Long).Show();
+                    });
                 }
                 finally
                 {

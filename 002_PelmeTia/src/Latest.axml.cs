@@ -68,46 +68,42 @@ namespace PelmeTia
 
                 try
                 {
-                    try
+                    var fetchedArticles = await api.GetArticles(1,firebaseRemoteConfig.GetBoolean("list_load_author"));
+                    Activity?.RunOnUiThread(() =>
                     {
-                        var fetchedArticles = await api.GetArticles(1,firebaseRemoteConfig.GetBoolean("list_load_author"));
-                        Activity?.RunOnUiThread(() =>
+                        if (fetchedArticles.success)
                         {
-                            if (fetchedArticles.success)
-                            {
-                                if(firebaseRemoteConfig.GetBoolean("hide_critical"))
-                                    fetchedArticles.articles.RemoveAll(x => x.critical == true);
-                                mArticles = fetchedArticles.articles;
+                            if(firebaseRemoteConfig.GetBoolean("hide_critical"))
+                                fetchedArticles.articles.RemoveAll(x => x.critical == true);
+                            mArticles = fetchedArticles.articles;
 
-                                LinearLayoutManager layoutManager = new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false);
+                            LinearLayoutManager layoutManager = new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false);
 
-                                var onscrolllistener = new OnScrollListener(layoutManager, Activity);
-                                onscrolllistener.LoadMoreEvent += Onscrolllistener_LoadMoreEvent;
+                            var onscrolllistener = new OnScrollListener(layoutManager, Activity);
+                            onscrolllistener.LoadMoreEvent += Onscrolllistener_LoadMoreEvent;
 
-                                recyclerView.AddOnScrollListener(onscrolllistener);
+                            recyclerView.AddOnScrollListener(onscrolllistener);
 
-                                recyclerView.SetLayoutManager(layoutManager);
-                                adapter = new ContentListAdapter(mArticles, Activity as AppCompatActivity, true);
+                            recyclerView.SetLayoutManager(layoutManager);
+                            adapter = new ContentListAdapter(mArticles, Activity as AppCompatActivity, true);
 
-                                recyclerView.SetAdapter(adapter);
+                            recyclerView.SetAdapter(adapter);
 
-                                adapter.SetShowProgress = true;
-                            }
-                            else
-                            {
-                                ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedArticles.message).SetDuration(DurationLength.Long).Build().Show();
-                            }
-                        });
-                    }
-                    catch (Exception e)
+                            adapter.SetShowProgress = true;
+                        }
+                        else
+                        {
+                            ChocoBar.InvokeBuilder().SetActivity(Activity).SetText(fetchedArticles.message).SetDuration(DurationLength.Long).Build().Show();
+                        }
+                    });
+                }
+                catch (Exception e)
+                {
+                    Log.Debug("Recent", "Some error");
+                    Activity?.RunOnUiThread(() =>
                     {
-                        Log.Debug("Recent", "Some error");
-                        Activity?.RunOnUiThread(() =>
-                        {
-                            Toast.MakeText(Activity, e.Message, ToastLength.Long).Show();
-                        });
-                    }
-
+                        Toast.MakeText(Activity, e.Message, ToastLength.Long).Show();
+                    });
                 }
                 finally
                 {
@@ -143,39 +139,35 @@ namespace PelmeTia
             {
                 try
                 {
-                    try
+                    var fetchedArticles = await api.GetArticlesLT(mArticles[mArticles.Count - 2]._id,firebaseRemoteConfig.GetBoolean("list_load_author"));
+                    Activity?.RunOnUiThread(() =>
                     {
-                        var fetchedArticles = await api.GetArticlesLT(mArticles[mArticles.Count - 2]._id,firebaseRemoteConfig.GetBoolean("list_load_author"));
-                        Activity?.RunOnUiThread(() =>
+                        if (fetchedArticles.success)
                         {
-                            if (fetchedArticles.success)
-                            {
-                                if(fetchedArticles.articles.Count < 10)
-                                { 
-                                    nomore = true;
-                                }
-                                if(firebaseRemoteConfig.GetBoolean("hide_critical"))
-                                fetchedArticles.articles.RemoveAll(x => x.critical == true);
+                            if(fetchedArticles.articles.Count < 10)
+                            { 
+                                nomore = true;
+                            }
+                            if(firebaseRemoteConfig.GetBoolean("hide_critical"))
+                            fetchedArticles.articles.RemoveAll(x => x.critical == true);
 
-                                adapter.addItems(fetchedArticles.articles);
-                                if (nomore) adapter.SetShowProgress = false;
-                            }
-                            else
-                            {
-                                adapter.SetShowProgress = false;
-                                Toast.MakeText(Activity, fetchedArticles.message, ToastLength.Long).Show();
-                            }
-                        });
-                    }
-                    catch (Exception ex)
+                            adapter.addItems(fetchedArticles.articles);
+                            if (nomore) adapter.SetShowProgress = false;
+                        }
+                        else
+                        {
+                            adapter.SetShowProgress = false;
+                            Toast.MakeText(Activity, fetchedArticles.message, ToastLength.Long).Show();
+                        }
+                    });
+                }
+                catch (Exception ex)
+                {
+                    Activity?.RunOnUiThread(() =>
                     {
-                        Activity?.RunOnUiThread(() =>
-                        {
-                            Log.Debug("Latest",ex.Message);
-                            Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
-                        });
-                    }
-
+                        Log.Debug("Latest",ex.Message);
+                        Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
+                    });
                 }
                 finally
                 {
@@ -209,28 +201,24 @@ namespace PelmeTia
 
                 try
                 {
-                    try
+                    var fetchedArticles = await api.GetArticlesGT(mArticles[0]._id,firebaseRemoteConfig.GetBoolean("list_load_author"));
+                    Activity?.RunOnUiThread(() =>
                     {
-                        var fetchedArticles = await api.GetArticlesGT(mArticles[0]._id,firebaseRemoteConfig.GetBoolean("list_load_author"));
-                        Activity?.RunOnUiThread(() =>
+                        if (fetchedArticles.success)
                         {
-                            if (fetchedArticles.success)
-                            {
-                                if(firebaseRemoteConfig.GetBoolean("hide_critical"))
-                                    fetchedArticles.articles.RemoveAll(x => x.critical == true);
-                                adapter.InsertItems(fetchedArticles.articles, 0);
-                                recyclerView.SmoothScrollToPosition(0);
-                            }
-                        });
-                    }
-                    catch (Exception ex)
+                            if(firebaseRemoteConfig.GetBoolean("hide_critical"))
+                                fetchedArticles.articles.RemoveAll(x => x.critical == true);
+                            adapter.InsertItems(fetchedArticles.articles, 0);
+                            recyclerView.SmoothScrollToPosition(0);
+                        }
+                    });
+                }
+                catch (Exception ex)
+                {
+                    Activity?.RunOnUiThread(() =>
                     {
-                        Activity?.RunOnUiThread(() =>
-                        {
-                            Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
-                        });
-                    }
-
+                        Toast.MakeText(Activity, ex.Message, ToastLength.Long).Show();
+                    });
                 }
                 finally
                 {
