@@ -182,10 +182,10 @@ namespace PelmeTia
 
                 string detail = mArticles[position].author.fullname + " • " + NumberFormatter.ToKMB(mArticles[position].views) + " views • " + TimeConversionExt.TimeConversion(mArticles[position].date);
 
-                var drawable1 = TextDrawable.InvokeBuilder().BeginConfig().FontSize(40).ToUpperCase().WithBorder(10).EndConfig().BuildRound(mArticles[position].author.fullname.Substring(0, 1), new Android.Graphics.Color(ContextCompat.GetColor(mcontext, Resource.Color.materialgrey_300)));
+                var authorPlaceholder = TextDrawable.InvokeBuilder().BeginConfig().FontSize(40).ToUpperCase().WithBorder(10).EndConfig().BuildRound(mArticles[position].author.fullname.Substring(0, 1), new Android.Graphics.Color(ContextCompat.GetColor(mcontext, Resource.Color.materialgrey_300)));
 
                 Glide.With(mcontext).Load(mArticles[position].author.profileImage)
-                  .Apply(new Com.Bumptech.Glide.Request.RequestOptions().CircleCrop().Placeholder(drawable1).Error(drawable1)).Thumbnail(0.2f).Into(vholder.author);
+                  .Apply(new Com.Bumptech.Glide.Request.RequestOptions().CircleCrop().Placeholder(authorPlaceholder).Error(authorPlaceholder)).Thumbnail(0.2f).Into(vholder.author);
 
                 vholder.detail.Text = detail;
 
